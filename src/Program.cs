@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Serilog;
+using Serilog.Exceptions;
 using PelroNia.WinClient.Forms;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services.Localization;
@@ -59,6 +60,7 @@ namespace PelroNia.WinClient
             // sending them to ThreadException.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            AppDomain.CurrentDomain.ProcessExit += OnProcessExit;
 
             // The Global prefix makes the mutex visible across sessions.
             using (var mutex = new Mutex(false, "Global\\" + AppGuid))
@@ -75,7 +77,7 @@ namespace PelroNia.WinClient
                 // Serialization uses camelCase property names by default from here on.
                 JsonConvert.DefaultSettings = () => new JsonSerializerSettings
                 {
-                    ContractResolver = new CamelCasePropertyNamesContractResolver()
+                    ContractResolver = new DefaultContractResolver { NamingStrategy = new CamelCaseNamingStrategy() }
                 };
 
                 Application.Run(new LoginForm());

@@ -54,6 +54,14 @@ namespace PelroNia.WinClient.Infrastructure
                 "http://seq5.examhub.example/"));
 
             SwitchToProd();
+
+            // The LocalServiceUrl setting points every service at one address on this machine.
+            var localServiceUrl = System.Configuration.ConfigurationManager.AppSettings["LocalServiceUrl"];
+            if (!string.IsNullOrEmpty(localServiceUrl))
+            {
+                Current = new Env(localServiceUrl, localServiceUrl, localServiceUrl, localServiceUrl,
+                    Current.WinClientSecret, Current.PublicClientSecret, localServiceUrl, localServiceUrl, localServiceUrl, localServiceUrl);
+            }
         }
 
         public static Env Current { get; private set; }

@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Serilog;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services;
+using PelroNia.WinClient.Services.Update;
+
+namespace PelroNia.WinClient.Forms
+{
+    /// <summary>
+    /// The main window: the signed-in school in the header and one tab page per job.
+    /// </summary>
+    public partial class frmMain : Form
+    {
+        public frmMain()
+        {
+            InitializeComponent();
+
+            Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
+            ShowUser();
+        }
+
+        /// <summary>
+        /// Program replaces Context.User every 10 seconds; the header follows it.
+        /// </summary>
+        private void ShowUser()
+        {
+            lblSchool.Text = Context.User.SchoolName;
+            lblUser.Text = Context.User.Email;
+            lblLicense.Text = Context.LicenseTypeName;
+        }
+
+        private void timerUser_Tick(object sender, EventArgs e)
+        {
+            ShowUser();
+        }
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Singleton<UpdateService>.Instance.CheckIfNewVersionPublished())
+                {
+                    MB.Info("NewVersionPublished");
+                }
+            }
+            catch (Exception exception)
+            {
+                Log.Warning(exception, "Version check failed");
+            }
+        }
+    }
+}

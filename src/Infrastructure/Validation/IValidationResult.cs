@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace PelroNia.WinClient.Infrastructure.Validation
+{
+    public interface IValidationResult
+    {
+        bool Succeeded { get; }
+        IEnumerable<string> Errors { get; }
+    }
+}

@@ -1,0 +1,1 @@
+namespace PelroNia.Stubs { internal class Placeholder { } }

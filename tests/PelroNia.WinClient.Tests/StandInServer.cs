@@ -1,0 +1,82 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Http;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services.User;
+using Xunit;
+
+namespace PelroNia.WinClient.Tests
+{
+    /// <summary>
+    /// Starts the stand-in server at the address of the test configuration, once for all the tests
+    /// that use it, and signs in as the program does.
+    /// </summary>
+    public class StandInServer : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly string VersionFile = Path.GetTempFileName();
+        private readonly Process _process;
+
+        public StandInServer()
+        {
+            // As Program does before the first call.
+            JsonConvert.DefaultSettings = () => new JsonSerializerSettings { ContractResolver = new DefaultContractResolver { NamingStrategy = new CamelCaseNamingStrategy() } };
+            File.WriteAllText(VersionFile, "1.0.0");
+            // Config writes under the application data folder: a temporary one, not the user's.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "pelronia-tests"));
+            var url = ConfigurationManager.AppSettings["LocalServiceUrl"];
+            var dll = Path.Combine(Root, "stubs", "Server", "bin", "Debug", "net10.0", "PelroNia.StandIn.Server.dll");
+            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {url} --VersionFile \"{VersionFile}\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            });
+            using (var client = new HttpClient())
+            {
+                for (var i = 0; ; i++)
+                {
+                    try
+                    {
+                        client.GetStringAsync(url + "version.txt").GetAwaiter().GetResult();
+                        break;
+                    }
+                    catch when (i < 100)
+                    {
+                        Thread.Sleep(200);
+                    }
+                }
+            }
+        }
+
+        public void SignIn(string email = "admin@okul.example", string password = "admin123")
+        {
+            Singleton<UserService>.Instance.Login(email, password);
+        }
+
+        public void Dispose()
+        {
+            _process.Kill();
+            File.Delete(VersionFile);
+        }
+
+        private static string FindRoot()
+        {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(directory.FullName, "stubs")))
+            {
+                directory = directory.Parent;
+            }
+
+            return directory.FullName;
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<StandInServer>
+    {
+    }
+}
