@@ -22,6 +22,17 @@ namespace PelroNia.WinClient.Forms
         }
 
         /// <summary>
+        /// Hosts a job's control on a page of its own.
+        /// </summary>
+        private void AddPage(string text, Control control)
+        {
+            var page = new TabPage(text);
+            control.Dock = DockStyle.Fill;
+            page.Controls.Add(control);
+            tabMain.TabPages.Add(page);
+        }
+
+        /// <summary>
         /// Program replaces Context.User every 10 seconds; the header follows it.
         /// </summary>
         private void ShowUser()
