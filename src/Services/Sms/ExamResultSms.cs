@@ -8,7 +8,7 @@ namespace PelroNia.WinClient.Services.Sms
     /// </summary>
     public class ExamResultSms
     {
-        public ExamResultSms(StudentOpticalForm form, Contact model)
+        public ExamResultSms(StudentOpticalForm form, Student.Contact model)
         {
             StudentNumber = form.StudentNumber;
             StudentFirstName = form.StudentFirstName;
