@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Serilog;
+using PelroNia.WinClient.Forms.Coefficients;
+using PelroNia.WinClient.Forms.Exam;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Update;
@@ -19,6 +21,8 @@ namespace PelroNia.WinClient.Forms
 
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
             ShowUser();
+            AddPage("Sınavlar", new ucExams());
+            AddPage("Katsayılar", new UcHSCoefficient());
         }
 
         /// <summary>

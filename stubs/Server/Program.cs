@@ -36,6 +36,8 @@ app.Use(async (context, next) =>
 app.UseRouting();
 app.MapIdentity(store);
 app.MapUsers(store);
+app.MapExams(store);
+app.MapLessons(store);
 
 app.Run();
 

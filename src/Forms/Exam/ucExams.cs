@@ -1,0 +1,88 @@
+using System;
+using System.Windows.Forms;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services;
+using PelroNia.WinClient.Services.Exam;
+
+namespace PelroNia.WinClient.Forms.Exam
+{
+    /// <summary>
+    /// The Sınavlar page: the exams of the school and the shared exams, with their answer keys
+    /// and coefficients.
+    /// </summary>
+    public partial class ucExams : UserControl
+    {
+        public ucExams()
+        {
+            InitializeComponent();
+            dgvExams.AutoGenerateColumns = false;
+        }
+
+        private ExamModel SelectedExam => dgvExams.CurrentRow?.DataBoundItem as ExamModel;
+
+        private void ucExams_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Bind();
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
+        private void Bind()
+        {
+            dgvExams.DataSource = Singleton<ExamService>.Instance.GetList();
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            var exam = SelectedExam;
+            if (exam == null)
+            {
+                MB.Warn("ChooseExam");
+                return;
+            }
+
+            if (MB.Question("ExamDeleteConfirmation") != DialogResult.Yes)
+                return;
+
+            try
+            {
+                Result result = null;
+                SplashScreen.Show(() => result = Singleton<ExamService>.Instance.Delete(exam.Id, exam.Shared));
+                MB.Show(result);
+                Bind();
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
+        private void btnCoefficients_Click(object sender, EventArgs e)
+        {
+            var exam = SelectedExam;
+            if (exam == null)
+            {
+                MB.Warn("ChooseExam");
+                return;
+            }
+
+            try
+            {
+                using (var frm = new frmExamCoef(exam))
+                {
+                    frm.LoadScoreFormulas();
+                    frm.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+    }
+}
