@@ -19,6 +19,7 @@ namespace PelroNia.WinClient.Forms
 
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
             ShowUser();
+            AddPage("Öğrenciler", new Student.ucStudents());
         }
 
         /// <summary>

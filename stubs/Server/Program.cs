@@ -36,6 +36,7 @@ app.Use(async (context, next) =>
 app.UseRouting();
 app.MapIdentity(store);
 app.MapUsers(store);
+app.MapStudents(store);
 
 app.Run();
 

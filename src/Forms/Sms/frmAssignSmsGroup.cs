@@ -26,7 +26,8 @@ namespace PelroNia.WinClient.Forms.Sms
         private void frmAssignSmsGroup_Load(object sender, EventArgs e)
         {
             var dt = new DataTable();
-            dt.Columns.Add("select", typeof(bool));
+            // Under Mono the grid does not tick typed rows (see dgvLabels_RowsAdded): they start unticked.
+            dt.Columns.Add("select", typeof(bool)).DefaultValue = false;
             dt.Columns.Add("group", typeof(string));
 
             var labels = Singleton<Services.Contact.ContactService>.Instance.GetLabels();
@@ -67,7 +68,8 @@ namespace PelroNia.WinClient.Forms.Sms
                 if (!row.IsNewRow)
                 {
                     var state = Convert.ToBoolean(row.Cells[0].Value);
-                    var label = row.Cells["group"].Value.ToString();
+                    // Convert: the empty rows Mono adds to the grid on Enter hold null.
+                    var label = Convert.ToString(row.Cells["group"].Value);
                     if (state)
                     {
                         labels += label + ", ";

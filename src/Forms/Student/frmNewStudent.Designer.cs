@@ -20,7 +20,7 @@ namespace PelroNia.WinClient.Forms.Student
             this.gvContact = new System.Windows.Forms.DataGridView();
             this.Id = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Phone = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.type = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.type = new PelroNia.WinClient.Controls.DataGridViewValueComboBoxColumn();
             this.Delete = new System.Windows.Forms.DataGridViewButtonColumn();
             this.btnNew = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();

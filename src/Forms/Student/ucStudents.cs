@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using PelroNia.WinClient.Controls;
+using PelroNia.WinClient.Forms.Classroom;
+using PelroNia.WinClient.Forms.Sms;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services;
+using PelroNia.WinClient.Services.Classroom;
+using PelroNia.WinClient.Services.Contact;
+using PelroNia.WinClient.Services.Student;
+
+namespace PelroNia.WinClient.Forms.Student
+{
+    /// <summary>
+    /// The Öğrenciler page: the students with their classrooms and parent phones, and the contacts
+    /// to put in SMS groups. Both grids reload after each change.
+    /// </summary>
+    public partial class ucStudents : UserControl
+    {
+        public ucStudents()
+        {
+            InitializeComponent();
+
+            colContactType.DataSource = ContactType.All;
+            colContactType.ValueMember = "Id";
+            colContactType.DisplayMember = "Name";
+        }
+
+        private void ucStudents_Load(object sender, EventArgs e)
+        {
+            LoadGrids();
+        }
+
+        private void LoadGrids()
+        {
+            try
+            {
+                dgvStudents.DataSource = Singleton<StudentService>.Instance.GetList();
+                dgvContacts.DataSource = Singleton<ContactService>.Instance.GetList();
+                ((DatagridViewCheckBoxHeaderCell)colSelect.HeaderCell).CheckBoxState = CheckBoxState.UncheckedNormal;
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
+        private StudentModel SelectedStudent => dgvStudents.CurrentRow?.DataBoundItem as StudentModel;
+
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            using (var frm = new frmNewStudent())
+            {
+                frm.ShowDialog();
+            }
+
+            LoadGrids();
+        }
+
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (SelectedStudent == null)
+            {
+                MB.Warn("SelectStudentFirst");
+                return;
+            }
+
+            using (var frm = new frmNewStudent(SelectedStudent))
+            {
+                frm.ShowDialog();
+            }
+
+            LoadGrids();
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            var student = SelectedStudent;
+            if (student == null)
+            {
+                MB.Warn("SelectRecordToBeDeleted");
+                return;
+            }
+
+            if (MB.Question("ConfirmDeleteStudent") == DialogResult.Yes)
+            {
+                try
+                {
+                    SplashScreen.Show(() => MB.Show(Singleton<StudentService>.Instance.Delete(student.Id)));
+                }
+                catch (Exception ex)
+                {
+                    MB.Error(ex);
+                }
+
+                LoadGrids();
+            }
+        }
+
+        private void btnNewClass_Click(object sender, EventArgs e)
+        {
+            using (var frm = new frmNewClass())
+            {
+                if (frm.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                var command = new CreateClassroomCommand
+                {
+                    Grade = frm.Grade,
+                    Name = frm.txtBranch.Text.ToUpper().Trim()
+                };
+
+                try
+                {
+                    SplashScreen.Show(() =>
+                    {
+                        var result = Singleton<ClassroomService>.Instance.Create(command);
+                        if (result.IsSuccess)
+                        {
+                            MB.Info(result.Message);
+                        }
+                        else
+                        {
+                            MB.Show(result);
+                        }
+                    });
+                }
+                catch (Exception ex)
+                {
+                    MB.Error(ex);
+                }
+            }
+
+            LoadGrids();
+        }
+
+        private void btnAssignSmsGroup_Click(object sender, EventArgs e)
+        {
+            var contacts = ((List<ContactModel>)dgvContacts.DataSource).Where(c => c.Select).ToList();
+
+            if (contacts.Count == 0)
+            {
+                MB.Warn("SelectContactsFirst");
+                return;
+            }
+
+            try
+            {
+                using (var frm = new frmAssignSmsGroup(contacts))
+                {
+                    frm.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+
+            LoadGrids();
+        }
+    }
+}

@@ -1,1 +1,0 @@
-namespace PelroNia.Stubs { internal class Placeholder { } }

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PelroNia.WinClient.Forms.Sms;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services.Classroom;
+using PelroNia.WinClient.Services.Contact;
+using PelroNia.WinClient.Services.Student;
+using PelroNia.WinClient.Services.User;
+using Xunit;
+
+namespace PelroNia.WinClient.Tests
+{
+    [Collection("server")]
+    public class StudentTests
+    {
+        private readonly StandInServer _server;
+        private static ClassroomService Classrooms => Singleton<ClassroomService>.Instance;
+        private static StudentService Students => Singleton<StudentService>.Instance;
+        private static ContactService Contacts => Singleton<ContactService>.Instance;
+
+        public StudentTests(StandInServer server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public void ClassroomsAndStudentsAreCreatedEditedAndDeleted()
+        {
+            SignInAsNewSchool();
+            var fifthA = NewClassroom(5, "A");
+            Assert.Equal("ClassroomAlreadyExists", Classrooms.Create(new CreateClassroomCommand { Grade = 5, Name = "A" }).Message);
+            var tenthB = NewClassroom(10, "B");
+
+            Assert.True(Students.Create(NewStudent(fifthA, 1, Phone(ContactType.Mother, "5321112233"))).IsSuccess);
+            Assert.True(Students.Create(NewStudent(fifthA, 2, Phone(ContactType.Father, "5324445566"))).IsSuccess);
+            var first = Students.GetList().Single(s => s.StudentNumber == 1);
+            Assert.Equal(new[] { "5/A", "5321112233", null }, new[] { first.Classroom, first.MotherPhone, first.FatherPhone });
+
+            Assert.True(Students.Edit(new EditStudentCommand
+            {
+                StudentId = first.Id, NewFirstName = "Ayşe", NewLastName = "Kaya", NewClassroomId = tenthB.Id, NewStudentNumber = 1,
+                Contacts = new List<Contact> { Phone(ContactType.Father, "5337778899") }
+            }).IsSuccess);
+            Assert.True(Students.Delete(Students.GetList().Single(s => s.StudentNumber == 2).Id).IsSuccess);
+
+            var student = Students.GetList().Single();
+            Assert.Equal(new[] { "Ayşe Kaya", "10/B", null, "5337778899" }, new[] { student.FullName, student.Classroom, student.MotherPhone, student.FatherPhone });
+            Assert.Equal("5337778899", Contacts.GetList().Single().Phone);
+        }
+
+        [Fact]
+        public void AStudentNumberClashesOnlyAtTheSameSchoolLevel()
+        {
+            SignInAsNewSchool();
+            var fifthA = NewClassroom(5, "A");
+            Students.Create(NewStudent(fifthA, 42));
+            var id = Students.GetList().Single().Id;
+
+            Assert.True(Students.CheckIfStudentNoExists("42", null, NewClassroom(8, "C")));
+            Assert.False(Students.CheckIfStudentNoExists("42", null, NewClassroom(9, "A")));
+            Assert.False(Students.CheckIfStudentNoExists("42", id, fifthA));
+            Assert.False(Students.CheckIfStudentNoExists("43", null, fifthA));
+        }
+
+        [Fact]
+        public void TheLicenceLimitRefusesSingleAndBulkCreation()
+        {
+            SignInAsNewSchool();
+            Assert.Equal(10, Context.MaxAllowedStudentCount);
+            var fifthA = NewClassroom(5, "A");
+
+            var refused = Students.BulkCreate(new BulkCreateStudentCommand(Enumerable.Range(1, 10).Select(n => NewStudent(fifthA, n))));
+            Assert.StartsWith("En fazla 10 adet ogrenci", refused.Message);
+            Assert.True(Students.BulkCreate(new BulkCreateStudentCommand(Enumerable.Range(1, 9).Select(n => NewStudent(fifthA, n)))).IsSuccess);
+            Assert.False(Students.Create(NewStudent(fifthA, 10)).IsSuccess);
+            Assert.Equal(9, Students.GetList().Count);
+        }
+
+        [Fact]
+        public void SmsGroupsAreAddedToTheSelectedContactsLabels()
+        {
+            SignInAsNewSchool();
+            Students.Create(NewStudent(NewClassroom(5, "A"), 1, Phone(ContactType.Mother, "5321112233"), Phone(ContactType.Father, "5324445566")));
+            var mother = Contacts.GetList().Single(c => c.ContactType == ContactType.Mother.Id);
+            Contacts.Edit(new BulkEditContactsCommand { Commands = new List<EditContactCommand> { new EditContactCommand(mother) { Labels = "Veliler" } } });
+
+            // As the user does: open the dialog for both contacts, leave "Veliler" unticked, type a
+            // new group "Gezi" (the grid ticks it) and press Ata.
+            using (var form = new frmAssignSmsGroup(Contacts.GetList()))
+            {
+                form.Show();
+                var table = (DataTable)((DataGridView)Field(form, "dgvLabels")).DataSource;
+                Assert.Equal("Veliler", table.Rows.Cast<DataRow>().Single()["group"]);
+                table.Rows[0]["select"] = false;
+                table.Rows.Add(true, "Gezi");
+                typeof(frmAssignSmsGroup).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(new[] { "Veliler,Gezi", ",Gezi" }, Contacts.GetList().OrderBy(c => c.ContactType).Select(c => c.Labels));
+            Assert.Equal(new[] { "Gezi", "Veliler" }, Contacts.GetLabels());
+        }
+
+        private void SignInAsNewSchool()
+        {
+            var email = Guid.NewGuid().ToString("N") + "@okul.example";
+            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
+            _server.SignIn(email, "okul123");
+            // The lists of the school signed in before are still cached.
+            Students.ClearCache();
+        }
+
+        private static ClassroomModel NewClassroom(int grade, string name)
+        {
+            Assert.True(Classrooms.Create(new CreateClassroomCommand { Grade = grade, Name = name }).IsSuccess);
+            return Classrooms.GetList().Single(c => c.FullName == $"{grade}/{name}");
+        }
+
+        private static CreateStudentCommand NewStudent(ClassroomModel classroom, int number, params Contact[] contacts)
+        {
+            return new CreateStudentCommand
+            {
+                FirstName = "Ali", LastName = "Yılmaz", ClassroomId = classroom.Id, StudentNumber = number,
+                Source = SourceTypes.Single, Contacts = contacts.ToList()
+            };
+        }
+
+        private static Contact Phone(ContactType type, string phone)
+        {
+            return new Contact { Phone = phone, ContactType = type.Id, FirstName = "Ali", LastName = "Yılmaz", UseForSms = true };
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
