@@ -21,6 +21,7 @@ namespace PelroNia.WinClient.Forms
 
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
             ShowUser();
+            AddPage("Öğrenciler", new Student.ucStudents());
             AddPage("Sınavlar", new ucExams());
             AddPage("Katsayılar", new UcHSCoefficient());
         }
