@@ -204,7 +204,7 @@ namespace PelroNia.WinClient.Forms.Exam
 
         private void AddQuestionCancelColumn()
         {
-            var column = new DataGridViewComboBoxColumn();
+            var column = new PelroNia.WinClient.Controls.DataGridViewValueComboBoxColumn();
             column.DataPropertyName = "Id";
             column.Name = "CancelAction";
             column.HeaderText = "Soru İptal";
@@ -234,7 +234,7 @@ namespace PelroNia.WinClient.Forms.Exam
             // key.
             _subjectDictionary = subjects.ToDictionary(s => s.Id, s => s.FullName);
 
-            var column = new DataGridViewComboBoxColumn();
+            var column = new PelroNia.WinClient.Controls.DataGridViewValueComboBoxColumn();
             column.DataPropertyName = "SubjectId";
             column.Name = "SubjectId";
             column.HeaderText = "Konu";
@@ -257,7 +257,7 @@ namespace PelroNia.WinClient.Forms.Exam
                     Name = formValidOption,
                     HeaderText = formValidOption,
                     Width = 50,
-                    ReadOnly = false,
+                    ReadOnly = true, // CellClick sets the value; Mono would toggle an editable cell back
                     FillWeight = 10
                 };
                 dgvAnswerKey.Columns.Add(column);
