@@ -39,6 +39,7 @@ app.MapUsers(store);
 app.MapStudents(store);
 app.MapExams(store);
 app.MapLessons(store);
+app.MapForms(store);
 
 app.Run();
 
