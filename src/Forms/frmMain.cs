@@ -24,6 +24,7 @@ namespace PelroNia.WinClient.Forms
             AddPage("Öğrenciler", new Student.ucStudents());
             AddPage("Sınavlar", new ucExams());
             AddPage("Katsayılar", new UcHSCoefficient());
+            AddPage("Raporlar", new Report.ucReport());
         }
 
         /// <summary>

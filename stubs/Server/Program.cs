@@ -40,6 +40,7 @@ app.MapStudents(store);
 app.MapExams(store);
 app.MapLessons(store);
 app.MapForms(store);
+app.MapReports(store);
 
 app.Run();
 

@@ -33,6 +33,8 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnEdit = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
             this.btnNewClass = new System.Windows.Forms.Button();
+            this.cmbClassroom = new System.Windows.Forms.ComboBox();
+            this.btnStudentList = new System.Windows.Forms.Button();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.dgvStudents = new System.Windows.Forms.DataGridView();
             this.colStudentNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -67,6 +69,8 @@ namespace PelroNia.WinClient.Forms.Student
             this.pnlButtons.Controls.Add(this.btnEdit);
             this.pnlButtons.Controls.Add(this.btnDelete);
             this.pnlButtons.Controls.Add(this.btnNewClass);
+            this.pnlButtons.Controls.Add(this.cmbClassroom);
+            this.pnlButtons.Controls.Add(this.btnStudentList);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new System.Drawing.Size(900, 36);
@@ -102,6 +106,22 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnNewClass.Size = new System.Drawing.Size(90, 24);
             this.btnNewClass.Text = "Yeni Sınıf";
             this.btnNewClass.Click += new System.EventHandler(this.btnNewClass_Click);
+            // 
+            // cmbClassroom
+            // 
+            this.cmbClassroom.DisplayMember = "FullName";
+            this.cmbClassroom.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbClassroom.Location = new System.Drawing.Point(426, 7);
+            this.cmbClassroom.Name = "cmbClassroom";
+            this.cmbClassroom.Size = new System.Drawing.Size(90, 21);
+            // 
+            // btnStudentList
+            // 
+            this.btnStudentList.Location = new System.Drawing.Point(522, 6);
+            this.btnStudentList.Name = "btnStudentList";
+            this.btnStudentList.Size = new System.Drawing.Size(90, 24);
+            this.btnStudentList.Text = "Sınıf Listesi";
+            this.btnStudentList.Click += new System.EventHandler(this.btnStudentList_Click);
             // 
             // splitContainer1
             // 
@@ -280,6 +300,8 @@ namespace PelroNia.WinClient.Forms.Student
         private System.Windows.Forms.Button btnEdit;
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.Button btnNewClass;
+        private System.Windows.Forms.ComboBox cmbClassroom;
+        private System.Windows.Forms.Button btnStudentList;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView dgvStudents;
         private System.Windows.Forms.DataGridViewTextBoxColumn colStudentNumber;

@@ -10,6 +10,7 @@ using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Classroom;
 using PelroNia.WinClient.Services.Contact;
+using PelroNia.WinClient.Services.Report;
 using PelroNia.WinClient.Services.Student;
 
 namespace PelroNia.WinClient.Forms.Student
@@ -40,6 +41,7 @@ namespace PelroNia.WinClient.Forms.Student
             {
                 dgvStudents.DataSource = Singleton<StudentService>.Instance.GetList();
                 dgvContacts.DataSource = Singleton<ContactService>.Instance.GetList();
+                cmbClassroom.DataSource = Singleton<ClassroomService>.Instance.GetList();
                 ((DatagridViewCheckBoxHeaderCell)colSelect.HeaderCell).CheckBoxState = CheckBoxState.UncheckedNormal;
             }
             catch (Exception ex)
@@ -137,6 +139,61 @@ namespace PelroNia.WinClient.Forms.Student
             }
 
             LoadGrids();
+        }
+
+        /// <summary>
+        /// The chosen classroom's students in the order picked in frmStudentList, rendered as its
+        /// student list.
+        /// </summary>
+        private void btnStudentList_Click(object sender, EventArgs e)
+        {
+            if (!(cmbClassroom.SelectedItem is ClassroomModel classroom))
+            {
+                MB.Warn("SelectClassroomFirst");
+                return;
+            }
+
+            using (var frm = new frmStudentList())
+            {
+                if (frm.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                var students = Singleton<StudentService>.Instance.GetList().Where(s => s.ClassroomId == classroom.Id);
+                switch ((int)frm.cmbtxtOrderType.SelectedValue)
+                {
+                    case 0:
+                        students = students.OrderBy(s => s.FirstName).ThenBy(s => s.LastName);
+                        break;
+                    case 1:
+                        students = students.OrderBy(s => s.LastName).ThenBy(s => s.FirstName);
+                        break;
+                    default:
+                        students = students.OrderBy(s => s.StudentNumber);
+                        break;
+                }
+
+                var output = frm.ReportOutput ?? ReportOutput.Pdf;
+                var request = new ReportRequest
+                {
+                    Classroom = classroom.FullName,
+                    ExportType = output.Name,
+                    ReportType = ReportDefinition.ClassroomList.Description,
+                    RequestDateTimeUtc = DateTime.UtcNow
+                };
+
+                try
+                {
+                    SplashScreen.Show(() => Singleton<ReportService>.Instance.Render(ReportDefinition.ClassroomList, output, new StudentListModel(students.ToList())));
+                    request.ResponseDateTimeUtc = DateTime.UtcNow;
+                    Singleton<ReportRequestService>.Instance.Save(request);
+                }
+                catch (Exception ex)
+                {
+                    MB.Error(ex);
+                }
+            }
         }
 
         private void btnAssignSmsGroup_Click(object sender, EventArgs e)
