@@ -5,6 +5,7 @@ set -e
 cd "$(dirname "$0")"
 url=http://127.0.0.1:9150
 
+bash stubs/printer.sh
 dotnet build src/PelroNia.WinClient.csproj -v q -nologo
 dotnet build stubs/Server -v q -nologo
 

@@ -12,5 +12,9 @@ namespace PelroNia.WinClient.Services.OpticalForm
         /// The picture's relative path, locally and on the web API.
         /// </summary>
         public string Path { get; set; }
+        /// <summary>
+        /// Where the printer writes each student detail on the picture.
+        /// </summary>
+        public OpticalFormTextLocation TextLocation { get; set; }
     }
 }

@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using PelroNia.WinClient.Forms.OpticalForms;
+using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services.Classroom;
+using PelroNia.WinClient.Services.OpticalForm;
+using PelroNia.WinClient.Services.Student;
+using PelroNia.WinClient.Services.User;
+using Xunit;
+
+namespace PelroNia.WinClient.Tests
+{
+    /// <summary>
+    /// Prints through frmPrint as the user does, with a form type of two sheets on a blank picture
+    /// put in the form type list, and reads back what was written.
+    /// </summary>
+    [Collection("server")]
+    public class PrintTests : IDisposable
+    {
+        private const string Picture = "Forms/PrintTest.png";
+        private static readonly FieldInfo FormTypeList = typeof(OpticalFormTypeService).GetField("_list", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static readonly OpticalFormTextLocation Places = new OpticalFormTextLocation
+        {
+            Name = At(100, 100), Surname = At(100, 150), Class = At(100, 200), StudentNo = At(100, 250), ExamName = At(100, 300),
+            CourseName = At(450, 100), Title1 = At(450, 150), Title2 = At(450, 200)
+        };
+
+        private static readonly OpticalFormDefinition Test = new OpticalFormDefinition { Name = "FrmTest", Description = "Test Formu", Path = Picture, TextLocation = Places };
+        private static readonly OpticalFormDefinition Src = new OpticalFormDefinition { Name = "SRC", Description = "SRC Formu", Path = Picture, TextLocation = Places };
+        private readonly StandInServer _server;
+
+        public PrintTests(StandInServer server)
+        {
+            _server = server;
+            Directory.CreateDirectory("Forms");
+            using (var blank = new Bitmap(850, 1200))
+            using (var graphics = Graphics.FromImage(blank))
+            {
+                graphics.Clear(Color.White);
+                blank.Save(Picture, ImageFormat.Png);
+            }
+
+            FormTypeList.SetValue(Singleton<OpticalFormTypeService>.Instance, new List<OpticalFormTypeModel>
+            {
+                new OpticalFormTypeModel { OpticalFormDefinitions = new List<OpticalFormDefinition> { Test, Src } }
+            });
+        }
+
+        public void Dispose()
+        {
+            FormTypeList.SetValue(Singleton<OpticalFormTypeService>.Instance, null);
+        }
+
+        [Fact]
+        public void FiveEmptyFormsArePrintedToPdf()
+        {
+            SignInAsNewSchool();
+            // The file is named after the class selected, though the sheets are empty.
+            NewClassroom(5, "A");
+            var pages = PrintToPdf(new[] { "FrmTest" }, form => form.txtStudentCount.Text = "5", "5A_1.pdf");
+
+            Assert.Equal(5, pages.Count);
+            Assert.All(pages, page => Assert.Empty(Ink(page, Places)));
+        }
+
+        [Fact]
+        public void FilledFormsArePrintedForAClassAndForAllBranchesOfAGrade()
+        {
+            SignInAsNewSchool();
+            var nineA = NewClassroom(9, "A");
+            NewClassroom(9, "B");
+            NewClassroom(10, "A");
+            AddStudent(nineA, 7);
+            AddStudent(nineA, 8);
+            AddStudent(Classrooms().Single(c => c.FullName == "9/B"), 9);
+            AddStudent(Classrooms().Single(c => c.FullName == "10/A"), 10);
+            var filled = new[] { Places.Name, Places.Surname, Places.Class, Places.StudentNo, Places.ExamName };
+
+            var pages = PrintFilled(new[] { "FrmTest" }, "9/A", "9A_1.pdf");
+            Assert.Equal(2, pages.Count);
+            Assert.All(pages, page => Assert.Equal(filled, Ink(page, Places)));
+
+            Assert.Equal(3, PrintFilled(new[] { "FrmTest" }, "9/Tüm Şubeler", "9Tüm Şubeler_1.pdf").Count);
+
+            // The SRC sheet prints the course and the two title lines too.
+            var src = PrintFilled(new[] { "SRC" }, "10/A", "10A_1.pdf", form =>
+            {
+                form.txtCourse.Text = "Kurs";
+                form.txtTitle1.Text = "Başlık 1";
+                form.txtTitle2.Text = "Başlık 2";
+            });
+            Assert.Equal(filled.Concat(new[] { Places.Title1, Places.Title2, Places.CourseName }), Ink(src.Single(), Places));
+        }
+
+        [Fact]
+        public void AClassWithNoStudentsIsWarnedAndNothingIsPrinted()
+        {
+            SignInAsNewSchool();
+            NewClassroom(11, "C");
+            string warning = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                // Mono's message box: its text is a field of the form.
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                }
+            };
+            timer.Start();
+
+            File.Delete(Path.Combine("output", "11C_1.pdf"));
+            Assert.Empty(PrintFilled(new[] { "FrmTest" }, "11/C", "11C_1.pdf"));
+            timer.Dispose();
+            Assert.Equal("Seçilen sınıfta form basılacak öğrenci bulunamadı.", warning);
+        }
+
+        [Fact]
+        public void PrintingToTheVirtualPrinterSendsEverySheet()
+        {
+            SignInAsNewSchool();
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            var before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+
+            using (var form = new frmPrint(new List<ClassroomModel>(), new[] { "FrmTest" }))
+            {
+                form.Show();
+                form.comboBox1.SelectedItem = "PDF";
+                form.txtStudentCount.Text = "2";
+                form.btnPrint.PerformClick();
+            }
+
+            // cups-pdf writes the job to the PDF folder of the user's home.
+            var pages = 0;
+            for (var i = 0; i < 100 && pages == 0; i++)
+            {
+                Thread.Sleep(200);
+                var printed = Directory.Exists(folder) ? Directory.GetFiles(folder).Except(before).SingleOrDefault() : null;
+                try
+                {
+                    pages = PdfReader.Open(printed, PdfDocumentOpenMode.Import).PageCount;
+                    File.Delete(printed);
+                }
+                catch (Exception)
+                {
+                    // Not there or still being written.
+                }
+            }
+
+            Assert.Equal(2, pages);
+        }
+
+        [Fact]
+        public void ADetailIsWrittenAtItsPlaceAndOnlyWhenTheSheetHasOne()
+        {
+            var formDef = new OpticalFormDefinition { Path = Picture, TextLocation = new OpticalFormTextLocation { Name = At(200, 300) } };
+            var printer = new OpticalFormPrinter("PDF", true, formDef);
+            Bitmap sheet = null;
+            printer.ImageGenerated += (sender, e) => sheet = new Bitmap(e.Image);
+
+            printer.PrintFilled(new List<OpticalFormPrintInfo> { new OpticalFormPrintInfo { Name = "Ayşe", Surname = "Kaya" } });
+
+            var ink = Enumerable.Range(0, sheet.Width).SelectMany(x => Enumerable.Range(0, sheet.Height).Select(y => new Point(x, y)))
+                .Where(p => sheet.GetPixel(p.X, p.Y).R < 128).ToList();
+            Assert.InRange(ink.Min(p => p.X), 200, 205);
+            Assert.InRange(ink.Min(p => p.Y), 300, 310);
+            Assert.InRange(ink.Max(p => p.X), 220, 260);
+            Assert.InRange(ink.Max(p => p.Y), 305, 320);
+        }
+
+        private static Location At(int x, int y)
+        {
+            return new Location { X = x, Y = y };
+        }
+
+        private static List<Bitmap> PrintFilled(string[] formNames, string className, string file, Action<frmPrint> fill = null)
+        {
+            return PrintToPdf(formNames, form =>
+            {
+                form.chFilled.Checked = true;
+                form.cmbClassName.SelectedItem = ((List<ClassroomModel>)form.cmbClassName.DataSource).Single(c => c.FullName == className);
+                form.txtExamName.Text = "Deneme 1";
+                fill?.Invoke(form);
+            }, file);
+        }
+
+        /// <summary>
+        /// The picture of each page of the PDF written, or none when no PDF was written.
+        /// </summary>
+        private static List<Bitmap> PrintToPdf(string[] formNames, Action<frmPrint> fill, string file)
+        {
+            using (var form = new frmPrint(Classrooms().AppendRepresentAllBranchesItems(), formNames))
+            {
+                form.Show();
+                ((CheckBox)form.Controls["cbPdf"]).Checked = true;
+                fill(form);
+                try
+                {
+                    form.btnPrint.PerformClick();
+                }
+                catch (Win32Exception)
+                {
+                    // Written, then not opened: under Mono, Process.Start hands a document to no
+                    // viewer (PdfOpener's last resort).
+                }
+            }
+
+            var path = Path.Combine(Environment.CurrentDirectory, "output", file);
+            if (!File.Exists(path))
+            {
+                return new List<Bitmap>();
+            }
+
+            return PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages.Cast<PdfPage>()
+                .Select(page => page.Resources.Elements.GetDictionary("/XObject").Elements.Values
+                    .Select(image => ((PdfSharp.Pdf.Advanced.PdfReference)image).Value as PdfDictionary).Single())
+                .Select(image => new Bitmap(new MemoryStream(image.Stream.Value)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// The places of the form with dark pixels near them (on the page picture, scaled from the
+        /// form picture); dark pixels away from every place fail the test.
+        /// </summary>
+        private static List<Location> Ink(Bitmap page, OpticalFormTextLocation places)
+        {
+            var all = typeof(OpticalFormTextLocation).GetProperties().Select(p => (Location)p.GetValue(places)).Where(l => l != null).ToList();
+            double scale = page.Width / 850.0;
+            var data = page.LockBits(new Rectangle(0, 0, page.Width, page.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            var bytes = new byte[data.Stride * page.Height];
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+            page.UnlockBits(data);
+            var dark = new List<Point>();
+            for (var y = 0; y < page.Height; y++)
+            {
+                for (var x = 0; x < page.Width; x++)
+                {
+                    if (bytes[y * data.Stride + x * 3 + 2] < 128)
+                    {
+                        dark.Add(new Point((int)(x / scale), (int)(y / scale)));
+                    }
+                }
+            }
+
+            Func<Location, Point, bool> near = (l, p) => p.X >= l.X - 3 && p.X < l.X + 300 && p.Y >= l.Y - 3 && p.Y < l.Y + 30;
+            Assert.DoesNotContain(dark, p => !all.Any(l => near(l, p)));
+            return all.Where(l => dark.Any(p => near(l, p))).ToList();
+        }
+
+        private void SignInAsNewSchool()
+        {
+            var email = Guid.NewGuid().ToString("N") + "@okul.example";
+            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
+            _server.SignIn(email, "okul123");
+            Singleton<StudentService>.Instance.ClearCache();
+        }
+
+        private static List<ClassroomModel> Classrooms()
+        {
+            return Singleton<ClassroomService>.Instance.GetList();
+        }
+
+        private static ClassroomModel NewClassroom(int grade, string name)
+        {
+            Singleton<ClassroomService>.Instance.Create(new CreateClassroomCommand { Grade = grade, Name = name });
+            return Classrooms().Single(c => c.FullName == $"{grade}/{name}");
+        }
+
+        private static void AddStudent(ClassroomModel classroom, int number)
+        {
+            Assert.True(Singleton<StudentService>.Instance.Create(new CreateStudentCommand
+            {
+                FirstName = "Ayşe", LastName = "Kaya", ClassroomId = classroom.Id, StudentNumber = number, Source = SourceTypes.Single
+            }).IsSuccess);
+        }
+    }
+}
