@@ -37,6 +37,8 @@ app.UseRouting();
 app.MapIdentity(store);
 app.MapUsers(store);
 app.MapStudents(store);
+app.MapExams(store);
+app.MapLessons(store);
 
 app.Run();
 
