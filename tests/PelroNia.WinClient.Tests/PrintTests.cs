@@ -21,45 +21,19 @@ using Xunit;
 namespace PelroNia.WinClient.Tests
 {
     /// <summary>
-    /// Prints through frmPrint as the user does, with a form type of two sheets on a blank picture
-    /// put in the form type list, and reads back what was written.
+    /// Prints through frmPrint as the user does, with the seeded form types (their pictures are
+    /// downloaded from the stand-in server), and reads back what was written.
     /// </summary>
     [Collection("server")]
-    public class PrintTests : IDisposable
+    public class PrintTests
     {
-        private const string Picture = "Forms/PrintTest.png";
-        private static readonly FieldInfo FormTypeList = typeof(OpticalFormTypeService).GetField("_list", BindingFlags.NonPublic | BindingFlags.Instance);
-
-        private static readonly OpticalFormTextLocation Places = new OpticalFormTextLocation
-        {
-            Name = At(100, 100), Surname = At(100, 150), Class = At(100, 200), StudentNo = At(100, 250), ExamName = At(100, 300),
-            CourseName = At(450, 100), Title1 = At(450, 150), Title2 = At(450, 200)
-        };
-
-        private static readonly OpticalFormDefinition Test = new OpticalFormDefinition { Name = "FrmTest", Description = "Test Formu", Path = Picture, TextLocation = Places };
-        private static readonly OpticalFormDefinition Src = new OpticalFormDefinition { Name = "SRC", Description = "SRC Formu", Path = Picture, TextLocation = Places };
+        private static OpticalFormTextLocation Places => Definition("FrmTest").TextLocation;
+        private static OpticalFormTextLocation SrcPlaces => Definition("SRC").TextLocation;
         private readonly StandInServer _server;
 
         public PrintTests(StandInServer server)
         {
             _server = server;
-            Directory.CreateDirectory("Forms");
-            using (var blank = new Bitmap(850, 1200))
-            using (var graphics = Graphics.FromImage(blank))
-            {
-                graphics.Clear(Color.White);
-                blank.Save(Picture, ImageFormat.Png);
-            }
-
-            FormTypeList.SetValue(Singleton<OpticalFormTypeService>.Instance, new List<OpticalFormTypeModel>
-            {
-                new OpticalFormTypeModel { OpticalFormDefinitions = new List<OpticalFormDefinition> { Test, Src } }
-            });
-        }
-
-        public void Dispose()
-        {
-            FormTypeList.SetValue(Singleton<OpticalFormTypeService>.Instance, null);
         }
 
         [Fact]
@@ -100,7 +74,8 @@ namespace PelroNia.WinClient.Tests
                 form.txtTitle1.Text = "Başlık 1";
                 form.txtTitle2.Text = "Başlık 2";
             });
-            Assert.Equal(filled.Concat(new[] { Places.Title1, Places.Title2, Places.CourseName }), Ink(src.Single(), Places));
+            Assert.Equal(new[] { SrcPlaces.Name, SrcPlaces.Surname, SrcPlaces.Class, SrcPlaces.StudentNo, SrcPlaces.ExamName, SrcPlaces.Title1, SrcPlaces.Title2, SrcPlaces.CourseName },
+                Ink(src.Single(), SrcPlaces));
         }
 
         [Fact]
@@ -165,7 +140,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ADetailIsWrittenAtItsPlaceAndOnlyWhenTheSheetHasOne()
         {
-            var formDef = new OpticalFormDefinition { Path = Picture, TextLocation = new OpticalFormTextLocation { Name = At(200, 300) } };
+            var formDef = new OpticalFormDefinition { Path = Path.Combine(StandInServer.Root, "stubs", "Server", "data", "blank-form.png"), TextLocation = new OpticalFormTextLocation { Name = At(200, 300) } };
             var printer = new OpticalFormPrinter("PDF", true, formDef);
             Bitmap sheet = null;
             printer.ImageGenerated += (sender, e) => sheet = new Bitmap(e.Image);
@@ -178,6 +153,11 @@ namespace PelroNia.WinClient.Tests
             Assert.InRange(ink.Min(p => p.Y), 300, 310);
             Assert.InRange(ink.Max(p => p.X), 220, 260);
             Assert.InRange(ink.Max(p => p.Y), 305, 320);
+        }
+
+        private static OpticalFormDefinition Definition(string name)
+        {
+            return Singleton<OpticalFormTypeService>.Instance.GetList().SelectMany(t => t.OpticalFormDefinitions).Single(d => d.Name == name);
         }
 
         private static Location At(int x, int y)
@@ -231,13 +211,12 @@ namespace PelroNia.WinClient.Tests
         }
 
         /// <summary>
-        /// The places of the form with dark pixels near them (on the page picture, scaled from the
-        /// form picture); dark pixels away from every place fail the test.
+        /// The places of the sheet with dark pixels near them; dark pixels away from every place
+        /// fail the test.
         /// </summary>
         private static List<Location> Ink(Bitmap page, OpticalFormTextLocation places)
         {
             var all = typeof(OpticalFormTextLocation).GetProperties().Select(p => (Location)p.GetValue(places)).Where(l => l != null).ToList();
-            double scale = page.Width / 850.0;
             var data = page.LockBits(new Rectangle(0, 0, page.Width, page.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
             var bytes = new byte[data.Stride * page.Height];
             System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
@@ -249,7 +228,7 @@ namespace PelroNia.WinClient.Tests
                 {
                     if (bytes[y * data.Stride + x * 3 + 2] < 128)
                     {
-                        dark.Add(new Point((int)(x / scale), (int)(y / scale)));
+                        dark.Add(new Point(x, y));
                     }
                 }
             }
