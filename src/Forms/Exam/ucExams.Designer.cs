@@ -62,6 +62,7 @@ namespace PelroNia.WinClient.Forms.Exam
             this.btnNew.TabIndex = 0;
             this.btnNew.Text = "Yeni";
             this.btnNew.UseVisualStyleBackColor = true;
+            this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
             // 
             // btnEdit
             // 
@@ -71,6 +72,7 @@ namespace PelroNia.WinClient.Forms.Exam
             this.btnEdit.TabIndex = 1;
             this.btnEdit.Text = "Düzenle";
             this.btnEdit.UseVisualStyleBackColor = true;
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             // 
             // btnDelete
             // 

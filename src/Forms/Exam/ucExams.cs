@@ -37,6 +37,49 @@ namespace PelroNia.WinClient.Forms.Exam
             dgvExams.DataSource = Singleton<ExamService>.Instance.GetList();
         }
 
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (var frm = new frmNewExam())
+                {
+                    frm.Initialize();
+                    frm.ShowDialog();
+                }
+
+                Bind();
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            var exam = SelectedExam;
+            if (exam == null)
+            {
+                MB.Warn("ChooseExam");
+                return;
+            }
+
+            try
+            {
+                using (var frm = new frmNewExam(exam))
+                {
+                    frm.Initialize();
+                    frm.ShowDialog();
+                }
+
+                Bind();
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
         private void btnDelete_Click(object sender, EventArgs e)
         {
             var exam = SelectedExam;
