@@ -6,6 +6,7 @@ cd "$(dirname "$0")"
 url=http://127.0.0.1:9150
 
 bash stubs/printer.sh
+bash stubs/viewer.sh
 dotnet build src/PelroNia.WinClient.csproj -v q -nologo
 dotnet build stubs/Server -v q -nologo
 
