@@ -30,6 +30,8 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             this.pnlButtons = new System.Windows.Forms.Panel();
             this.btnCoefficients = new System.Windows.Forms.Button();
+            this.btnCameraScan = new System.Windows.Forms.Button();
+            this.btnFileScan = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
             this.btnEdit = new System.Windows.Forms.Button();
             this.btnNew = new System.Windows.Forms.Button();
@@ -44,6 +46,8 @@ namespace PelroNia.WinClient.Forms.Exam
             // 
             // pnlButtons
             // 
+            this.pnlButtons.Controls.Add(this.btnFileScan);
+            this.pnlButtons.Controls.Add(this.btnCameraScan);
             this.pnlButtons.Controls.Add(this.btnCoefficients);
             this.pnlButtons.Controls.Add(this.btnDelete);
             this.pnlButtons.Controls.Add(this.btnEdit);
@@ -91,6 +95,26 @@ namespace PelroNia.WinClient.Forms.Exam
             this.btnCoefficients.Text = "Katsayılar";
             this.btnCoefficients.UseVisualStyleBackColor = true;
             this.btnCoefficients.Click += new System.EventHandler(this.btnCoefficients_Click);
+            // 
+            // btnCameraScan
+            // 
+            this.btnCameraScan.Location = new System.Drawing.Point(432, 8);
+            this.btnCameraScan.Name = "btnCameraScan";
+            this.btnCameraScan.Size = new System.Drawing.Size(100, 28);
+            this.btnCameraScan.TabIndex = 4;
+            this.btnCameraScan.Text = "Kameradan Oku";
+            this.btnCameraScan.UseVisualStyleBackColor = true;
+            this.btnCameraScan.Click += new System.EventHandler(this.btnCameraScan_Click);
+            // 
+            // btnFileScan
+            // 
+            this.btnFileScan.Location = new System.Drawing.Point(538, 8);
+            this.btnFileScan.Name = "btnFileScan";
+            this.btnFileScan.Size = new System.Drawing.Size(100, 28);
+            this.btnFileScan.TabIndex = 5;
+            this.btnFileScan.Text = "Dosyadan Oku";
+            this.btnFileScan.UseVisualStyleBackColor = true;
+            this.btnFileScan.Click += new System.EventHandler(this.btnFileScan_Click);
             // 
             // dgvExams
             // 
@@ -162,6 +186,8 @@ namespace PelroNia.WinClient.Forms.Exam
         private System.Windows.Forms.Button btnEdit;
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.Button btnCoefficients;
+        private System.Windows.Forms.Button btnCameraScan;
+        private System.Windows.Forms.Button btnFileScan;
         private System.Windows.Forms.DataGridView dgvExams;
         private System.Windows.Forms.DataGridViewTextBoxColumn colName;
         private System.Windows.Forms.DataGridViewTextBoxColumn colExamType;

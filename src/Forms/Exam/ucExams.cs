@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using PelroNia.WinClient.Forms.Scan;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Exam;
@@ -76,6 +77,31 @@ namespace PelroNia.WinClient.Forms.Exam
                 using (var frm = new frmExamCoef(exam))
                 {
                     frm.LoadScoreFormulas();
+                    frm.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+        }
+
+        private void btnCameraScan_Click(object sender, EventArgs e)
+        {
+            Scan(() => new frmCameraScan());
+        }
+
+        private void btnFileScan_Click(object sender, EventArgs e)
+        {
+            Scan(() => new frmFileScan());
+        }
+
+        private static void Scan(Func<Form> create)
+        {
+            try
+            {
+                using (var frm = create())
+                {
                     frm.ShowDialog();
                 }
             }

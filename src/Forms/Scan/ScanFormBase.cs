@@ -338,6 +338,9 @@ namespace PelroNia.WinClient.Forms.Scan
 
 			grdForms.InvokeIfRequired(c =>
 			{
+				// Under Mono clearing the columns under a current cell throws (a row deleted from its
+				// own Sil cell).
+				c.CurrentCell = null;
 				c.Columns.Clear();
 				c.DataSource = dtForms;
 				c.Columns["Id"].Visible = false;
@@ -374,6 +377,9 @@ namespace PelroNia.WinClient.Forms.Scan
 			dtAnswer.Columns.Add("Boş", typeof(int));
 			dtAnswer.Columns.Add("Net", typeof(string));
 			dtAnswer.Columns.Add("Başarı (%)", typeof(int));
+			// Under Mono a typed mark reaches the answer column as text, which it cannot hold, and the
+			// cell stays in edit mode. The cell keeps its answer, which CellValidating has changed.
+			dtAnswer.ColumnChanging += (sender, args) => { if (args.ProposedValue is string && args.Column.DataType == typeof(QuestionAnswer)) args.ProposedValue = args.Row[args.Column]; };
 
 			var studentOpticalForm = _studentOpticalForms.Last();
 			// The grid gets as many numbered answer columns as the longest section. Shorter
