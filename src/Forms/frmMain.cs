@@ -21,20 +21,37 @@ namespace PelroNia.WinClient.Forms
 
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
             ShowUser();
-            AddPage("Öğrenciler", new Student.ucStudents());
-            AddPage("Sınavlar", new ucExams());
-            AddPage("Katsayılar", new UcHSCoefficient());
-            AddPage("Raporlar", new Report.ucReport());
+            AddPage("Öğrenciler", () => new Student.ucStudents());
+            AddPage("Sınavlar", () => new ucExams());
+            AddPage("Katsayılar", () => new UcHSCoefficient());
+            AddPage("Raporlar", () => new Report.ucReport());
         }
 
         /// <summary>
-        /// Hosts a job's control on a page of its own.
+        /// Hosts a job's control on a page of its own. The control is made again each time the
+        /// page is shown, so it lists what was changed on the other pages.
         /// </summary>
-        private void AddPage(string text, Control control)
+        private void AddPage(string text, Func<Control> create)
         {
             var page = new TabPage(text);
-            control.Dock = DockStyle.Fill;
-            page.Controls.Add(control);
+            void Show()
+            {
+                var control = create();
+                control.Dock = DockStyle.Fill;
+                var old = page.Controls.Count > 0 ? page.Controls[0] : null;
+                page.Controls.Clear();
+                old?.Dispose();
+                page.Controls.Add(control);
+            }
+
+            tabMain.Selected += (sender, e) =>
+            {
+                if (e.TabPage == page)
+                {
+                    Show();
+                }
+            };
+            Show();
             tabMain.TabPages.Add(page);
         }
 
