@@ -1,22 +1,17 @@
-using System;
-using System.Drawing;
 using PelroNia.WinClient.Infrastructure;
-using PelroNia.WinClient.Properties;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Scan;
-using TOkuyucu;
 
 namespace PelroNia.WinClient.Forms.Scan
 {
     /// <summary>
     /// Scans the students' sheets of an exam held before the chosen camera.
     /// </summary>
-    public partial class frmCameraScan : ScanFormBase
+    public partial class frmCameraScan : ScanForm
     {
         public frmCameraScan()
         {
             InitializeComponent();
-            Icon = Icon.FromHandle(Resources.icon.GetHicon());
             Initialize();
 
             if (cmbCamera.SelectedIndex < 0 && cmbCamera.Items.Count > 0)
@@ -25,18 +20,10 @@ namespace PelroNia.WinClient.Forms.Scan
             }
         }
 
-        private void frmCameraScan_Load(object sender, EventArgs e)
-        {
-            // Bound once the form is being shown: under Mono a grid bound earlier gets its columns
-            // again when shown, the hidden Id column among them.
-            Bind();
-        }
-
         protected override bool OnStartScanning()
         {
-            if (_exam == null)
+            if (!base.OnStartScanning())
             {
-                MB.Warn(nameof(TOGlobal.Culture.ChooseExam));
                 return false;
             }
 

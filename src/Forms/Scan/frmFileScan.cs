@@ -1,33 +1,22 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using PelroNia.WinClient.Infrastructure;
-using PelroNia.WinClient.Properties;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Scan;
-using TOkuyucu;
 
 namespace PelroNia.WinClient.Forms.Scan
 {
     /// <summary>
     /// Scans the students' sheets of an exam from the chosen files, one after another.
     /// </summary>
-    public partial class frmFileScan : ScanFormBase
+    public partial class frmFileScan : ScanForm
     {
         private string[] _files = new string[0];
 
         public frmFileScan()
         {
             InitializeComponent();
-            Icon = Icon.FromHandle(Resources.icon.GetHicon());
             Initialize();
-        }
-
-        private void frmFileScan_Load(object sender, EventArgs e)
-        {
-            // Bound once the form is being shown: under Mono a grid bound earlier gets its columns
-            // again when shown, the hidden Id column among them.
-            Bind();
         }
 
         private void btnChooseFiles_Click(object sender, EventArgs e)
@@ -44,9 +33,8 @@ namespace PelroNia.WinClient.Forms.Scan
 
         protected override bool OnStartScanning()
         {
-            if (_exam == null)
+            if (!base.OnStartScanning())
             {
-                MB.Warn(nameof(TOGlobal.Culture.ChooseExam));
                 return false;
             }
 
