@@ -33,6 +33,7 @@ namespace PelroNia.WinClient.Forms
             this.lblSchool = new System.Windows.Forms.Label();
             this.lblUser = new System.Windows.Forms.Label();
             this.lblLicense = new System.Windows.Forms.Label();
+            this.lblSms = new System.Windows.Forms.Label();
             this.tabMain = new System.Windows.Forms.TabControl();
             this.timerUser = new System.Windows.Forms.Timer(this.components);
             this.pnlHeader.SuspendLayout();
@@ -40,6 +41,7 @@ namespace PelroNia.WinClient.Forms
             // 
             // pnlHeader
             // 
+            this.pnlHeader.Controls.Add(this.lblSms);
             this.pnlHeader.Controls.Add(this.lblLicense);
             this.pnlHeader.Controls.Add(this.lblUser);
             this.pnlHeader.Controls.Add(this.lblSchool);
@@ -63,8 +65,14 @@ namespace PelroNia.WinClient.Forms
             // lblLicense
             // 
             this.lblLicense.AutoSize = true;
-            this.lblLicense.Location = new System.Drawing.Point(780, 14);
+            this.lblLicense.Location = new System.Drawing.Point(780, 6);
             this.lblLicense.Name = "lblLicense";
+            // 
+            // lblSms
+            // 
+            this.lblSms.AutoSize = true;
+            this.lblSms.Location = new System.Drawing.Point(780, 22);
+            this.lblSms.Name = "lblSms";
             // 
             // tabMain
             // 
@@ -98,6 +106,7 @@ namespace PelroNia.WinClient.Forms
         private System.Windows.Forms.Label lblSchool;
         private System.Windows.Forms.Label lblUser;
         private System.Windows.Forms.Label lblLicense;
+        private System.Windows.Forms.Label lblSms;
         private System.Windows.Forms.TabControl tabMain;
         private System.Windows.Forms.Timer timerUser;
     }

@@ -25,6 +25,7 @@ namespace PelroNia.WinClient.Forms
             AddPage("Sınavlar", () => new ucExams());
             AddPage("Katsayılar", () => new UcHSCoefficient());
             AddPage("Raporlar", () => new Report.ucReport());
+            AddPage("SMS / E-Okul", () => new Sms.ucSms());
         }
 
         /// <summary>
@@ -63,6 +64,7 @@ namespace PelroNia.WinClient.Forms
             lblSchool.Text = Context.User.SchoolName;
             lblUser.Text = Context.User.Email;
             lblLicense.Text = Context.LicenseTypeName;
+            lblSms.Text = $"SMS: {Context.User.SmsBalance}";
         }
 
         private void timerUser_Tick(object sender, EventArgs e)

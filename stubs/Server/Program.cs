@@ -41,6 +41,7 @@ app.MapExams(store);
 app.MapLessons(store);
 app.MapForms(store);
 app.MapReports(store);
+app.MapSms(store);
 
 app.Run();
 

@@ -2,8 +2,11 @@ using System;
 using System.Linq;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
+using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services.Exam;
 using PelroNia.WinClient.Services.Sms;
+using PelroNia.WinClient.Services.Student;
+using PelroNia.WinClient.Services.User;
 using Xunit;
 
 namespace PelroNia.WinClient.Tests
@@ -13,7 +16,7 @@ namespace PelroNia.WinClient.Tests
         /// <summary>
         /// Türkçe 3 of 5 right with 2 blank, Matematik 2 of 5 right: net 5, 50 percent.
         /// </summary>
-        private static StudentOpticalForm EvaluatedForm()
+        internal static StudentOpticalForm EvaluatedForm()
         {
             var key = new AnswerKeyOpticalForm('A', null);
             foreach (var (lesson, answers) in new[] { ("Türkçe", "ABCDA"), ("Matematik", "CCCCC") })
@@ -58,6 +61,35 @@ namespace PelroNia.WinClient.Tests
             form.Sections[1].LessonName = "Felsefe";
 
             Assert.Contains(part, TemplateService.GetTemplate(form.Sections.Take(sections).ToList(), new ExamTypeModel { Name = examType }));
+        }
+    }
+
+    [Collection("server")]
+    public class SmsSendingTests
+    {
+        public SmsSendingTests(StandInServer server)
+        {
+            server.SignIn("okul@okul.example", "okul123");
+        }
+
+        [Fact]
+        public void ExamResultsAreSentChargedAndListedAndABatchOverTheBalanceIsRefused()
+        {
+            var form = SmsTests.EvaluatedForm();
+            var row = new ExamResultSms(form, new Contact { Phone = "5321112233", ContactType = ContactType.Mother.Id });
+            var body = TemplateService.Apply(TemplateService.GetTemplate(form.Sections, new ExamTypeModel { Name = "LGS" }), form);
+            var message = new SmsMessage { Phone = row.Phone, Subject = "SINAV SONUC", Body = body };
+            var balance = Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance;
+
+            Assert.True(Singleton<SmsService>.Instance.SendSms(new SendSmsCommand { Messages = new[] { message } }).IsSuccess);
+            var sent = Singleton<SmsService>.Instance.GetUserSmsList().Last();
+            Assert.Equal(("5321112233", body, 2, SmsStatus.Sent), (sent.Phone, sent.Body, sent.Credit, sent.Status));
+            Assert.Equal(balance - 2, Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance);
+
+            // Each message takes two credits: the balance pays for one message fewer than this.
+            var refused = Singleton<SmsService>.Instance.SendSms(new SendSmsCommand { Messages = Enumerable.Repeat(message, balance / 2) });
+            Assert.Equal((false, "InsufficientSmsBalance"), (refused.IsSuccess, refused.Message));
+            Assert.Equal(balance - 2, Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance);
         }
     }
 }

@@ -10,5 +10,6 @@ namespace PelroNia.WinClient.Forms.Sms.ESchool
         /// Text, as read from the page; it goes into the SMS as it is.
         /// </summary>
         public string AbsentDayCount { get; set; }
+        public string StudentNumber { get; set; }
     }
 }

@@ -134,7 +134,7 @@ namespace PelroNia.WinClient.Forms.Sms.ESchool
             _browser.MarkAsSent(studentNumbers);
         }
 
-        private void WriteRegistry()
+        internal static void WriteRegistry()
         {
             try
             {

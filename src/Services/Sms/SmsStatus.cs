@@ -1,0 +1,9 @@
+namespace PelroNia.WinClient.Services.Sms
+{
+    public enum SmsStatus
+    {
+        Waiting,
+        Sent,
+        Failed
+    }
+}
