@@ -5,6 +5,11 @@ set -e
 cd "$(dirname "$0")"
 url=http://127.0.0.1:9150
 
+# The old local backup is read with Mono.Data.Sqlite (Debian's libmono-sqlite4.0-cil).
+if [ ! -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ]; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y libmono-sqlite4.0-cil
+fi
 bash stubs/printer.sh
 bash stubs/viewer.sh
 dotnet build src/PelroNia.WinClient.csproj -v q -nologo

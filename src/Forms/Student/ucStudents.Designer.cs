@@ -35,6 +35,7 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnNewClass = new System.Windows.Forms.Button();
             this.cmbClassroom = new System.Windows.Forms.ComboBox();
             this.btnStudentList = new System.Windows.Forms.Button();
+            this.btnMigrate = new System.Windows.Forms.Button();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.dgvStudents = new System.Windows.Forms.DataGridView();
             this.colStudentNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -71,6 +72,7 @@ namespace PelroNia.WinClient.Forms.Student
             this.pnlButtons.Controls.Add(this.btnNewClass);
             this.pnlButtons.Controls.Add(this.cmbClassroom);
             this.pnlButtons.Controls.Add(this.btnStudentList);
+            this.pnlButtons.Controls.Add(this.btnMigrate);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new System.Drawing.Size(900, 36);
@@ -122,6 +124,15 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnStudentList.Size = new System.Drawing.Size(90, 24);
             this.btnStudentList.Text = "Sınıf Listesi";
             this.btnStudentList.Click += new System.EventHandler(this.btnStudentList_Click);
+            // 
+            // btnMigrate
+            // 
+            this.btnMigrate.Location = new System.Drawing.Point(636, 6);
+            this.btnMigrate.Name = "btnMigrate";
+            this.btnMigrate.Size = new System.Drawing.Size(140, 24);
+            this.btnMigrate.Text = "Eski Yedekten Aktar";
+            this.btnMigrate.Visible = false;
+            this.btnMigrate.Click += new System.EventHandler(this.btnMigrate_Click);
             // 
             // splitContainer1
             // 
@@ -302,6 +313,7 @@ namespace PelroNia.WinClient.Forms.Student
         private System.Windows.Forms.Button btnNewClass;
         private System.Windows.Forms.ComboBox cmbClassroom;
         private System.Windows.Forms.Button btnStudentList;
+        private System.Windows.Forms.Button btnMigrate;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView dgvStudents;
         private System.Windows.Forms.DataGridViewTextBoxColumn colStudentNumber;

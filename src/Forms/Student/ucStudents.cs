@@ -10,6 +10,7 @@ using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Classroom;
 using PelroNia.WinClient.Services.Contact;
+using PelroNia.WinClient.Services.Migration;
 using PelroNia.WinClient.Services.Report;
 using PelroNia.WinClient.Services.Student;
 
@@ -32,6 +33,7 @@ namespace PelroNia.WinClient.Forms.Student
 
         private void ucStudents_Load(object sender, EventArgs e)
         {
+            btnMigrate.Visible = Singleton<MigrationService>.Instance.Exists();
             LoadGrids();
         }
 
@@ -194,6 +196,23 @@ namespace PelroNia.WinClient.Forms.Student
                     MB.Error(ex);
                 }
             }
+        }
+
+        /// <summary>
+        /// Imports the classes, students and contacts of the old local backup.
+        /// </summary>
+        private void btnMigrate_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SplashScreen.Show(Singleton<MigrationService>.Instance.Migrate);
+            }
+            catch (Exception ex)
+            {
+                MB.Error(ex);
+            }
+
+            LoadGrids();
         }
 
         private void btnAssignSmsGroup_Click(object sender, EventArgs e)
