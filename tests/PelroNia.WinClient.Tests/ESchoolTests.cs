@@ -19,8 +19,10 @@ using Xunit;
 namespace PelroNia.WinClient.Tests
 {
     /// <summary>
-    /// The e-school flows without the portal's pages, which need Internet Explorer's engine.
+    /// The e-school flows without the portal's pages, which need Internet Explorer's engine. In the
+    /// server's collection, so that no other test makes windows at the same time.
     /// </summary>
+    [Collection("server")]
     public class ESchoolTests
     {
         [Fact]
@@ -145,6 +147,7 @@ namespace PelroNia.WinClient.Tests
                     new AbsenceRecord { StudentNumber = "1", FullName = "BAŞKA OKUL", AbsentDayCount = "2" }
                 });
                 ((Button)form.Controls.Find("btnSend", true).Single()).PerformClick();
+                form.Close();
             }
 
             var sent = Singleton<SmsService>.Instance.GetUserSmsList().Skip(sms).Single();
