@@ -86,10 +86,8 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ImportedStudentsAreSavedInTheirClassesReplacingThoseWithTheSameNumber()
         {
-            var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
-            _server.SignIn(email, "okul123");
-            var classroom = NewClassroom(9, "E");
+            _server.SignInAsNewSchool();
+            var classroom = StandInServer.NewClassroom(9, "E");
             Singleton<StudentService>.Instance.Create(new CreateStudentCommand { FirstName = "Eski", LastName = "Kayıt", ClassroomId = classroom.Id, StudentNumber = 12, Source = SourceTypes.Single });
 
             var students = new List<StudentInfo>
@@ -99,7 +97,7 @@ namespace PelroNia.WinClient.Tests
                 new StudentInfo { StudentNumber = "30", Name = "Ada", Surname = "Su", Class = null }
             };
             var boxes = new List<string>();
-            using (CloseMessageBoxes(boxes))
+            using (StandInServer.CloseMessageBoxes(boxes))
             using (var form = new frmESchoolSave(students))
             {
                 form.Show();
@@ -118,7 +116,7 @@ namespace PelroNia.WinClient.Tests
             _server.SignIn("okul@okul.example", "okul123");
             Singleton<StudentService>.Instance.ClearCache();
             var number = new Random().Next(1000, 100000);
-            var classroom = NewClassroom(6, "D" + number);
+            var classroom = StandInServer.NewClassroom(6, "D" + number);
             Singleton<StudentService>.Instance.Create(new CreateStudentCommand
             {
                 FirstName = "Elif", LastName = "Taş", ClassroomId = classroom.Id, StudentNumber = number, Source = SourceTypes.Single,
@@ -134,7 +132,7 @@ namespace PelroNia.WinClient.Tests
             Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION").Dispose();
 
             var boxes = new List<string>();
-            using (CloseMessageBoxes(boxes))
+            using (StandInServer.CloseMessageBoxes(boxes))
             using (var form = new frmAbsenceSms())
             {
                 form.Show();
@@ -156,30 +154,6 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal((balance - 1, balance - 1), (Context.User.SmsBalance, Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance));
             // Marking the students on the portal needs its page.
             Assert.Single(boxes);
-        }
-
-        private static ClassroomModel NewClassroom(int grade, string name)
-        {
-            Singleton<ClassroomService>.Instance.Create(new CreateClassroomCommand { Grade = grade, Name = name });
-            return Singleton<ClassroomService>.Instance.GetList().Single(c => c.FullName == $"{grade}/{name}");
-        }
-
-        /// <summary>
-        /// Closes each message box that opens, keeping its text.
-        /// </summary>
-        private static IDisposable CloseMessageBoxes(List<string> texts)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            timer.Start();
-            return timer;
         }
     }
 }

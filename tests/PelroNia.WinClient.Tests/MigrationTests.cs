@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -29,7 +30,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void TheBackupsClassesStudentsAndPhonesAreImportedPastAFailingRow()
         {
-            SignInAsNewSchool();
+            _server.SignInAsNewSchool();
             using (var connection = new SqliteConnection($"Data Source={Backup}"))
             using (var command = connection.CreateCommand())
             {
@@ -67,34 +68,14 @@ namespace PelroNia.WinClient.Tests
         public void WithoutABackupNothingIsOfferedAndMigrateWarns()
         {
             _server.SignIn();
-            string warning = null;
-            using (var timer = new Timer { Interval = 200 })
+            var warnings = new List<string>();
+            using (StandInServer.CloseMessageBoxes(warnings))
             {
-                timer.Tick += (sender, e) =>
-                {
-                    // Mono's message box: its text is a field of the form.
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-
                 Assert.False(Migration.Exists());
                 Migration.Migrate();
             }
 
-            Assert.Equal(Backup + " bulunamadi.", warning);
-        }
-
-        private void SignInAsNewSchool()
-        {
-            var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
-            _server.SignIn(email, "okul123");
-            // The lists of the school signed in before are still cached.
-            Singleton<StudentService>.Instance.ClearCache();
+            Assert.Equal(Backup + " bulunamadi.", warnings.Last());
         }
     }
 }

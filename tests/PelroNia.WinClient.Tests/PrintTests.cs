@@ -39,9 +39,9 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void FiveEmptyFormsArePrintedToPdf()
         {
-            SignInAsNewSchool();
+            _server.SignInAsNewSchool();
             // The file is named after the class selected, though the sheets are empty.
-            NewClassroom(5, "A");
+            StandInServer.NewClassroom(5, "A");
             var pages = PrintToPdf(new[] { "FrmTest" }, form => form.txtStudentCount.Text = "5", "5A_1.pdf");
 
             Assert.Equal(5, pages.Count);
@@ -51,10 +51,10 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void FilledFormsArePrintedForAClassAndForAllBranchesOfAGrade()
         {
-            SignInAsNewSchool();
-            var nineA = NewClassroom(9, "A");
-            NewClassroom(9, "B");
-            NewClassroom(10, "A");
+            _server.SignInAsNewSchool();
+            var nineA = StandInServer.NewClassroom(9, "A");
+            StandInServer.NewClassroom(9, "B");
+            StandInServer.NewClassroom(10, "A");
             AddStudent(nineA, 7);
             AddStudent(nineA, 8);
             AddStudent(Classrooms().Single(c => c.FullName == "9/B"), 9);
@@ -81,31 +81,22 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void AClassWithNoStudentsIsWarnedAndNothingIsPrinted()
         {
-            SignInAsNewSchool();
-            NewClassroom(11, "C");
-            string warning = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            _server.SignInAsNewSchool();
+            StandInServer.NewClassroom(11, "C");
+            var warnings = new List<string>();
+            using (StandInServer.CloseMessageBoxes(warnings))
             {
-                // Mono's message box: its text is a field of the form.
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    box.Close();
-                }
-            };
-            timer.Start();
+                File.Delete(Path.Combine("output", "11C_1.pdf"));
+                Assert.Empty(PrintFilled(new[] { "FrmTest" }, "11/C", "11C_1.pdf"));
+            }
 
-            File.Delete(Path.Combine("output", "11C_1.pdf"));
-            Assert.Empty(PrintFilled(new[] { "FrmTest" }, "11/C", "11C_1.pdf"));
-            timer.Dispose();
-            Assert.Equal("Seçilen sınıfta form basılacak öğrenci bulunamadı.", warning);
+            Assert.Equal("Seçilen sınıfta form basılacak öğrenci bulunamadı.", warnings.Last());
         }
 
         [Fact]
         public void PrintingToTheVirtualPrinterSendsEverySheet()
         {
-            SignInAsNewSchool();
+            _server.SignInAsNewSchool();
             var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             var before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
 
@@ -238,23 +229,9 @@ namespace PelroNia.WinClient.Tests
             return all.Where(l => dark.Any(p => near(l, p))).ToList();
         }
 
-        private void SignInAsNewSchool()
-        {
-            var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
-            _server.SignIn(email, "okul123");
-            Singleton<StudentService>.Instance.ClearCache();
-        }
-
         private static List<ClassroomModel> Classrooms()
         {
             return Singleton<ClassroomService>.Instance.GetList();
-        }
-
-        private static ClassroomModel NewClassroom(int grade, string name)
-        {
-            Singleton<ClassroomService>.Instance.Create(new CreateClassroomCommand { Grade = grade, Name = name });
-            return Classrooms().Single(c => c.FullName == $"{grade}/{name}");
         }
 
         private static void AddStudent(ClassroomModel classroom, int number)

@@ -183,11 +183,7 @@ namespace PelroNia.WinClient.Tests
 
         private void SignInAsNewSchool(int districtId = 601)
         {
-            var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = districtId });
-            _server.SignIn(email, "okul123");
-            // The lists of the school signed in before are still cached.
-            Singleton<StudentService>.Instance.ClearCache();
+            _server.SignInAsNewSchool(districtId);
             foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Singleton<ExamService>.Instance })
             {
                 service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);

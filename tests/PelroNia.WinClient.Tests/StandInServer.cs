@@ -1,12 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using PelroNia.WinClient.Infrastructure;
+using PelroNia.WinClient.Services.Classroom;
+using PelroNia.WinClient.Services.Student;
 using PelroNia.WinClient.Services.User;
 using Xunit;
 
@@ -55,6 +61,43 @@ namespace PelroNia.WinClient.Tests
         public void SignIn(string email = "admin@okul.example", string password = "admin123")
         {
             Singleton<UserService>.Instance.Login(email, password);
+        }
+
+        /// <summary>
+        /// Signs in as a school registered just now, with no classes or students.
+        /// </summary>
+        public void SignInAsNewSchool(int districtId = 601)
+        {
+            var email = Guid.NewGuid().ToString("N") + "@okul.example";
+            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = districtId });
+            SignIn(email, "okul123");
+            // The lists of the school signed in before are still cached.
+            Singleton<StudentService>.Instance.ClearCache();
+        }
+
+        public static ClassroomModel NewClassroom(int grade, string name)
+        {
+            Assert.True(Singleton<ClassroomService>.Instance.Create(new CreateClassroomCommand { Grade = grade, Name = name }).IsSuccess);
+            return Singleton<ClassroomService>.Instance.GetList().Single(c => c.FullName == $"{grade}/{name}");
+        }
+
+        /// <summary>
+        /// Until disposed, closes each message box that opens, keeping its text.
+        /// </summary>
+        public static IDisposable CloseMessageBoxes(List<string> texts)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                // Mono's message box: its text is a field of the form.
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         public void Dispose()

@@ -30,10 +30,10 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ClassroomsAndStudentsAreCreatedEditedAndDeleted()
         {
-            SignInAsNewSchool();
-            var fifthA = NewClassroom(5, "A");
+            _server.SignInAsNewSchool();
+            var fifthA = StandInServer.NewClassroom(5, "A");
             Assert.Equal("ClassroomAlreadyExists", Classrooms.Create(new CreateClassroomCommand { Grade = 5, Name = "A" }).Message);
-            var tenthB = NewClassroom(10, "B");
+            var tenthB = StandInServer.NewClassroom(10, "B");
 
             Assert.True(Students.Create(NewStudent(fifthA, 1, Phone(ContactType.Mother, "5321112233"))).IsSuccess);
             Assert.True(Students.Create(NewStudent(fifthA, 2, Phone(ContactType.Father, "5324445566"))).IsSuccess);
@@ -55,13 +55,13 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void AStudentNumberClashesOnlyAtTheSameSchoolLevel()
         {
-            SignInAsNewSchool();
-            var fifthA = NewClassroom(5, "A");
+            _server.SignInAsNewSchool();
+            var fifthA = StandInServer.NewClassroom(5, "A");
             Students.Create(NewStudent(fifthA, 42));
             var id = Students.GetList().Single().Id;
 
-            Assert.True(Students.CheckIfStudentNoExists("42", null, NewClassroom(8, "C")));
-            Assert.False(Students.CheckIfStudentNoExists("42", null, NewClassroom(9, "A")));
+            Assert.True(Students.CheckIfStudentNoExists("42", null, StandInServer.NewClassroom(8, "C")));
+            Assert.False(Students.CheckIfStudentNoExists("42", null, StandInServer.NewClassroom(9, "A")));
             Assert.False(Students.CheckIfStudentNoExists("42", id, fifthA));
             Assert.False(Students.CheckIfStudentNoExists("43", null, fifthA));
         }
@@ -69,9 +69,9 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void TheLicenceLimitRefusesSingleAndBulkCreation()
         {
-            SignInAsNewSchool();
+            _server.SignInAsNewSchool();
             Assert.Equal(10, Context.MaxAllowedStudentCount);
-            var fifthA = NewClassroom(5, "A");
+            var fifthA = StandInServer.NewClassroom(5, "A");
 
             var refused = Students.BulkCreate(new BulkCreateStudentCommand(Enumerable.Range(1, 10).Select(n => NewStudent(fifthA, n))));
             Assert.StartsWith("En fazla 10 adet ogrenci", refused.Message);
@@ -83,8 +83,8 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void SmsGroupsAreAddedToTheSelectedContactsLabels()
         {
-            SignInAsNewSchool();
-            Students.Create(NewStudent(NewClassroom(5, "A"), 1, Phone(ContactType.Mother, "5321112233"), Phone(ContactType.Father, "5324445566")));
+            _server.SignInAsNewSchool();
+            Students.Create(NewStudent(StandInServer.NewClassroom(5, "A"), 1, Phone(ContactType.Mother, "5321112233"), Phone(ContactType.Father, "5324445566")));
             var mother = Contacts.GetList().Single(c => c.ContactType == ContactType.Mother.Id);
             Contacts.Edit(new BulkEditContactsCommand { Commands = new List<EditContactCommand> { new EditContactCommand(mother) { Labels = "Veliler" } } });
 
@@ -102,21 +102,6 @@ namespace PelroNia.WinClient.Tests
 
             Assert.Equal(new[] { "Veliler,Gezi", ",Gezi" }, Contacts.GetList().OrderBy(c => c.ContactType).Select(c => c.Labels));
             Assert.Equal(new[] { "Gezi", "Veliler" }, Contacts.GetLabels());
-        }
-
-        private void SignInAsNewSchool()
-        {
-            var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
-            _server.SignIn(email, "okul123");
-            // The lists of the school signed in before are still cached.
-            Students.ClearCache();
-        }
-
-        private static ClassroomModel NewClassroom(int grade, string name)
-        {
-            Assert.True(Classrooms.Create(new CreateClassroomCommand { Grade = grade, Name = name }).IsSuccess);
-            return Classrooms.GetList().Single(c => c.FullName == $"{grade}/{name}");
         }
 
         private static CreateStudentCommand NewStudent(ClassroomModel classroom, int number, params Contact[] contacts)
