@@ -11,7 +11,8 @@ namespace PelroNia.WinClient.Infrastructure
         private static readonly ConcurrentDictionary<string, Env> EnvDictionary;
 
         /// <summary>
-        /// The static constructor selects PROD, so Current is never null before any switch. No
+        /// The static constructor selects PROD, so Current is never null before any switch, and
+        /// then, when the LocalServiceUrl setting is given, points every service at that address. No
         /// method switches to DEV.
         /// </summary>
         static Env()

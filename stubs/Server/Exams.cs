@@ -1,3 +1,5 @@
+// Stand-in server (see Program.cs): the exams, exam types and optical form types the web API,
+// public client and report API would answer, and the form pictures.
 using System.Text.Json.Nodes;
 
 namespace PelroNia.StandIn

@@ -1,3 +1,4 @@
+// Stand-in server (see Program.cs): the report API's student forms and the web API's scan sessions.
 using System.Collections.Concurrent;
 using System.Text.Json;
 using System.Text.Json.Nodes;

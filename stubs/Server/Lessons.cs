@@ -1,3 +1,4 @@
+// Stand-in server (see Program.cs): the web API's lessons, units, subjects and score formulas.
 using System.Text.Json.Nodes;
 
 namespace PelroNia.StandIn

@@ -1,3 +1,5 @@
+// Stand-in server (see Program.cs): the report API's statistics and school results, and the
+// report renderer (jsreport).
 using System.Net;
 using System.Text;
 using System.Text.Json;
@@ -44,9 +46,6 @@ namespace PelroNia.StandIn
                 store.Account(context).Table("report-requests").Add(await context.Body<JsonObject>());
                 return Http.Ok();
             });
-
-            app.MapGet("/api/v1/report-requests", (HttpContext context) =>
-                Results.Json(store.Account(context).Table("report-requests").Rows));
 
             app.MapPost("/api/report", async (HttpContext context) =>
             {

@@ -1,3 +1,5 @@
+// Stand-in server (see Program.cs): the web API's SMS sending and the notification server's
+// list of sent messages; nothing reaches a phone.
 using System.Text.Json.Nodes;
 
 namespace PelroNia.StandIn

@@ -1,3 +1,5 @@
+// Stand-in server (see Program.cs): the in-memory data it keeps, the accounts seeded from
+// data/accounts.json and a table per account for what the client creates.
 using System.Collections.Concurrent;
 using System.Text.Json;
 using System.Text.Json.Nodes;

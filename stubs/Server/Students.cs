@@ -1,3 +1,4 @@
+// Stand-in server (see Program.cs): the web API's classrooms, students and contacts.
 using System.Text.Json.Nodes;
 
 namespace PelroNia.StandIn

@@ -1,3 +1,5 @@
+// Stand-in server (see Program.cs): the web API's and public client's user endpoints, the sabit
+// lists, error reports, the version file and the log server (Seq).
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -81,10 +83,10 @@ namespace PelroNia.StandIn
                 var account = store.Account(context);
                 return Results.Json(new
                 {
-                    LessonCount = account.Table("lessons").Rows.Count,
+                    LessonCount = Lessons.Table(account, "lessons").Rows.Count,
                     StudentCount = account.Table("students").Rows.Count,
                     ClassroomCount = account.Table("classrooms").Rows.Count,
-                    ExamCount = account.Table("exams").Rows.Count
+                    ExamCount = Exams.Table.Rows.Count(e => (int)e["ownerId"] == account.Id)
                 }, Http.Json);
             });
 

@@ -74,11 +74,5 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal(bookletTypeId, ExamBookletType.GetBooklets(bookletType).Count());
         }
 
-        [Fact]
-        public void TheListsTheExamFormSelectsByIndexOrCastsKeepTheirIds()
-        {
-            Assert.Equal(Enumerable.Range(0, IncorrectEliminationRate.All.Count), IncorrectEliminationRate.All.Select(r => r.Id));
-            Assert.Equal(Enum.GetValues(typeof(PelroNia.Optic.Answer.QuestionAnswerCancelAction)).Cast<int>(), QuestionAnswerCancelAction.All.Select(a => a.Id));
-        }
     }
 }

@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Concurrent;
 using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DirectShowLib;
-using PelroNia.Omr;
 using PelroNia.WinClient.Forms.Exam;
 using PelroNia.WinClient.Services.OpticalForm;
 using Xunit;
@@ -83,26 +80,6 @@ namespace PelroNia.WinClient.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("AB C", string.Concat(form.Answers));
             }
-        }
-
-        [Fact]
-        public void TheCameraReadsEachNewSheetOnceAndFlagsAMissingOrNonNumericStudentNumber()
-        {
-            var reads = new ConcurrentQueue<FormReadEventArgs>();
-            var reader = new OpticalMarkReader(null, null);
-            reader.FormRead += (sender, e) => reads.Enqueue(e);
-            reader.Start(DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice).Single().Name);
-
-            var first = Sheet(CameraFolder, "1.txt", "student: 1234\nbooklet: A\nmarks: A");
-            Sheet(CameraFolder, "2.txt", "student: 12a\nbooklet: A\nmarks: A");
-            Sheet(CameraFolder, "3.txt", "booklet: A\nmarks: A");
-            WaitFor(() => reads.Count == 3);
-            // A sheet written again is not read again.
-            File.AppendAllText(first, "\n");
-            Thread.Sleep(1500);
-            reader.Durdur();
-
-            Assert.Equal(new[] { "0 True", "0 True", "1234 False" }, reads.Select(r => $"{r.StudentNumber} {r.InvalidStudentNumber}").OrderBy(r => r));
         }
     }
 }

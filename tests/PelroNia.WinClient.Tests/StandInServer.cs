@@ -66,10 +66,10 @@ namespace PelroNia.WinClient.Tests
         /// <summary>
         /// Signs in as a school registered just now, with no classes or students.
         /// </summary>
-        public void SignInAsNewSchool(int districtId = 601)
+        public void SignInAsNewSchool()
         {
             var email = Guid.NewGuid().ToString("N") + "@okul.example";
-            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = districtId });
+            Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
             SignIn(email, "okul123");
             // The lists of the school signed in before are still cached.
             Singleton<StudentService>.Instance.ClearCache();

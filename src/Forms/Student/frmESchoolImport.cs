@@ -28,6 +28,7 @@ namespace PelroNia.WinClient.Forms.Student
             _eschool = new ESchool();
             _eschool.FormInitialized += (sender, e) => pbCaptcha.Image = e.CaptchaImage;
             _eschool.LoginFailed += ESchool_LoginFailed;
+            _eschool.LoggedIn += (sender, e) => Text = $"E-Okul'dan Öğrenci Aktar - {e.Name}";
             _eschool.ProgressChanged += ESchool_ProgressChanged;
             _eschool.ClassesFetched += ESchool_ClassesFetched;
             _eschool.StudentsFetched += ESchool_StudentsFetched;

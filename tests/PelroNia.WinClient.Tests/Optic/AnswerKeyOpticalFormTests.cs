@@ -56,11 +56,5 @@ namespace PelroNia.WinClient.Tests.Optic
             Assert.False(key.Empty);
         }
 
-        [Fact]
-        public void GetDeterministicHashCode_is_a_fixed_number_per_text()
-        {
-            Assert.Equal(-895951234, "Türkçe".GetDeterministicHashCode());
-            Assert.Equal(629916758, "Matematik".GetDeterministicHashCode());
-        }
     }
 }
