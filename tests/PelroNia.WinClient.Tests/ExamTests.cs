@@ -7,6 +7,7 @@ using System.Security.Claims;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
 using PelroNia.Optic.Score;
+using PelroNia.WinClient.Forms.Exam;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services.Exam;
 using PelroNia.WinClient.Services.Lesson;
@@ -67,6 +68,24 @@ namespace PelroNia.WinClient.Tests
         }
 
         private static string Answers(AnswerKeyOpticalForm key) => string.Concat(key.Sections.Single().Answers.Select(a => a.Answer));
+
+        [Fact]
+        public void TheScanButtonsOfTheExamsPageAreOpenOnlyToALicenceThatCanScan()
+        {
+            bool[] ScanButtons()
+            {
+                using (var page = new ucExams())
+                {
+                    return new[] { "btnCameraScan", "btnFileScan" }.Select(name => page.Controls.Find(name, true).Single().Enabled).ToArray();
+                }
+            }
+
+            // A school registered on the stand-in has no scanning in its licence.
+            _server.SignInAsNewSchool();
+            Assert.Equal(new[] { false, false }, ScanButtons());
+            SignIn();
+            Assert.Equal(new[] { true, true }, ScanButtons());
+        }
 
         [Fact]
         public void AnExamIsSavedWithItsKeysListedEditedAndDeleted()

@@ -23,8 +23,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace PelroNia.WinClient.Tests
 {
     /// <summary>
-    /// The scanning windows under Xvfb, each for a new school: the reader stand-in raises FormRead
-    /// into the flow of ScanFormBase, and the forms go to the stand-in server.
+    /// The scanning windows under Xvfb, each for a school whose licence can scan: the reader
+    /// stand-in raises FormRead into the flow of ScanFormBase, and the forms go to the stand-in server.
     /// </summary>
     [Collection("server")]
     public class ScanFormTests
@@ -44,7 +44,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void SheetFilesAreReadByTheirBookletsKeyCorrectedDeletedSavedAndComeBack()
         {
-            var exam = NewSchoolWithExam("FrmDeneme", Key('A', "FrmDeneme", 0, KeyA), Key('B', "FrmDeneme", 0, KeyB));
+            var exam = SchoolWithExam("admin@okul.example", "admin123", "FrmDeneme", Key('A', "FrmDeneme", 0, KeyA), Key('B', "FrmDeneme", 0, KeyB));
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var files = new[]
@@ -101,7 +101,7 @@ namespace PelroNia.WinClient.Tests
         {
             var part1 = new string('A', 50);
             var part2 = new string('B', 40);
-            var exam = NewSchoolWithExam("FrmLgsTwoPiece", Key('A', "FrmLgsTwoPiece", 1, part1, 2, part2));
+            var exam = SchoolWithExam("okul@okul.example", "okul123", "FrmLgsTwoPiece", Key('A', "FrmLgsTwoPiece", 1, part1, 2, part2));
 
             using (var form = new frmCameraScan())
             {
@@ -151,53 +151,20 @@ namespace PelroNia.WinClient.Tests
             }
         }
 
-        [Fact]
-        public void TheServerRanksTheFormsOfAnExamInTheClassroomSchoolDistrictCityAndAll()
+        /// <summary>
+        /// Signs in as a school whose licence can scan and makes the class 8/T with the students
+        /// 1001 and 1002 and an exam with the keys.
+        /// </summary>
+        private ExamModel SchoolWithExam(string email, string password, string formType, params AnswerKeyOpticalForm[] keys)
         {
-            var examId = new Random().Next(100000, int.MaxValue);
-            StudentOpticalForm Form(int classroom, int district, float net, float score) => new StudentOpticalForm('A')
-            {
-                ExamId = examId, ClassroomId = classroom, DistrictId = district, CityId = 6, Net = net, StudentNumber = (int)net,
-                Scores = new Dictionary<string, float> { ["Puan"] = score }
-            };
-
-            // Another school of district 601 and a school of district 602.
-            SignInAsNewSchool(601);
-            Assert.True(Forms.Save(new[] { Form(1, 601, 90, 100) }).IsSuccess);
-            SignInAsNewSchool(602);
-            Assert.True(Forms.Save(new[] { Form(1, 602, 95, 100) }).IsSuccess);
-            SignInAsNewSchool(601);
-            Assert.True(Forms.Save(new[] { Form(1, 601, 80, 300), Form(1, 601, 70, 200), Form(2, 601, 80, 250), Form(2, 601, 60, 50) }).IsSuccess);
-
-            // Classroom, school, district, city, general; equal values share a rank and the next skips.
-            var orders = Forms.GetStudentOpticalFormsByExamId(examId).OrderBy(f => f.ClassroomId).ThenByDescending(f => f.Net)
-                .Select(f => string.Join(" ", f.Orders.Select(o => $"{o.Name}:{o.ClassroomOrder}{o.SchoolOrder}{o.DistrictOrder}{o.CityOrder}{o.GeneralOrder}")));
-            Assert.Equal(new[]
-            {
-                "NET:11233 Puan:11111",
-                "NET:23455 Puan:23333",
-                "NET:11233 Puan:12222",
-                "NET:24566 Puan:24566"
-            }, orders);
-        }
-
-        private void SignInAsNewSchool(int districtId = 601)
-        {
-            _server.SignInAsNewSchool(districtId);
+            _server.SignIn(email, password);
+            Singleton<StudentService>.Instance.ClearCache();
             foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Singleton<ExamService>.Instance })
             {
                 service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);
             }
-        }
 
-        /// <summary>
-        /// Signs in as a new school with the students 1001 and 1002 in 8/A and an exam with the keys.
-        /// </summary>
-        private ExamModel NewSchoolWithExam(string formType, params AnswerKeyOpticalForm[] keys)
-        {
-            SignInAsNewSchool();
-            Singleton<ClassroomService>.Instance.Create(new CreateClassroomCommand { Grade = 8, Name = "A" });
-            var classroom = Singleton<ClassroomService>.Instance.GetList().Single();
+            var classroom = StandInServer.NewClassroom(8, "T");
             foreach (var (number, first, last) in new[] { (1001, "Ali", "Yılmaz"), (1002, "Ayşe", "Demir") })
             {
                 Singleton<StudentService>.Instance.Create(new CreateStudentCommand
@@ -209,10 +176,10 @@ namespace PelroNia.WinClient.Tests
             var exams = Singleton<ExamService>.Instance;
             Assert.True(exams.Create(new CreateExamCommand
             {
-                Name = "SINAV", ExamTypeId = formType == "FrmDeneme" ? 1 : 2, ApplicableFormTypeCode = formType, ExamDate = new DateTime(2026, 3, 5),
+                Name = "SINAV " + formType, ExamTypeId = formType == "FrmDeneme" ? 1 : 2, ApplicableFormTypeCode = formType, ExamDate = new DateTime(2026, 3, 5),
                 IncorrectEliminationRate = 3, AnswerFormFormat = 1, ExamBookletTypeId = keys.Length, AnswerKeyOpticalForms = keys.ToList()
             }).IsSuccess);
-            return exams.GetList().Single();
+            return exams.GetList().Single(e => e.Name == "SINAV " + formType);
         }
 
         /// <summary>

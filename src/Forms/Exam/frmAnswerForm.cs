@@ -320,7 +320,7 @@ namespace PelroNia.WinClient.Forms.Exam
                 ((FormLessonSection)Button.Section).LessonName,
                 ((FormLessonSection)Button.Section).MaxQuestionCount,
                 ((FormLessonSection)Button.Section).FormPart,
-                ((FormLessonSection)Button.Section).FormPart
+                ((FormLessonSection)Button.Section).ListOrder
             );
 
             foreach (DataGridViewRow row in dgvAnswerKey.Rows)

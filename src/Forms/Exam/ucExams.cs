@@ -1,9 +1,11 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using PelroNia.WinClient.Forms.Scan;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Exam;
+using PelroNia.WinClient.Services.OpticalForm;
 
 namespace PelroNia.WinClient.Forms.Exam
 {
@@ -17,6 +19,8 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             InitializeComponent();
             dgvExams.AutoGenerateColumns = false;
+            // Scanning is open only to a licence that allows it.
+            btnCameraScan.Enabled = btnFileScan.Enabled = Context.CanScan;
         }
 
         private ExamModel SelectedExam => dgvExams.CurrentRow?.DataBoundItem as ExamModel;
@@ -117,6 +121,13 @@ namespace PelroNia.WinClient.Forms.Exam
 
             try
             {
+                // Only the exam types that have scores keep score formulas with their keys.
+                if (Singleton<OpticalFormService>.Instance.GetAnswerKeyOpticalForms(exam.Id).First().ScoreFormulas == null)
+                {
+                    MB.Warn("ExamHasNoScoreFormulas");
+                    return;
+                }
+
                 using (var frm = new frmExamCoef(exam))
                 {
                     frm.LoadScoreFormulas();

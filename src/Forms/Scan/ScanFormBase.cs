@@ -671,8 +671,8 @@ namespace PelroNia.WinClient.Forms.Scan
 			btnFinish.Enabled = true;
 
 			var examType = Singleton<ExamTypeService>.Instance.GetList().First(et => et.Id == _exam.ExamTypeId);
-			// Shared exams whose type allows several form types ask the user to pick one.
-			// Non-shared exams get theirs in StartScanning.
+			// Shared exams whose type allows several form types ask the user to pick one; with a
+			// single one, that one is taken. Non-shared exams get theirs in StartScanning.
 			if (_exam.Shared && examType.OpticalFormTypes.Count > 1)
 			{
 				using (var frmOpticalFormSelection = new OpticalFormSelectionForm(examType.OpticalFormTypes))
@@ -680,6 +680,10 @@ namespace PelroNia.WinClient.Forms.Scan
 					frmOpticalFormSelection.ShowDialog();
 					_opticalFormType = frmOpticalFormSelection.OpticalFormTypeModel;
 				}
+			}
+			else if (_exam.Shared)
+			{
+				_opticalFormType = examType.OpticalFormTypes.Single();
 			}
 
 			SplashScreen.Show(StartScanning);
