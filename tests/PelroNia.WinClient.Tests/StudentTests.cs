@@ -4,7 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using PelroNia.WinClient.Forms.Classroom;
 using PelroNia.WinClient.Forms.Sms;
+using PelroNia.WinClient.Forms.Student;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services.Classroom;
 using PelroNia.WinClient.Services.Contact;
@@ -104,6 +106,37 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal(new[] { "Gezi", "Veliler" }, Contacts.GetLabels());
         }
 
+        [Fact]
+        public void DuzenleAddsAndDeletesASavedStudentsPhones()
+        {
+            _server.SignInAsNewSchool();
+            Students.Create(NewStudent(StandInServer.NewClassroom(5, "A"), 1, Phone(ContactType.Mother, "5321112233")));
+
+            // As the user does in Düzenle: type the father's phone in the empty row, press the
+            // mother's Sil and save.
+            using (var form = new frmNewStudent(Students.GetList().Single()))
+            {
+                form.Show();
+                form.gvContact.Rows.Add(0, "5324445566", ContactType.Father.Id);
+                Call(form, "gvContact_CellClick", null, new DataGridViewCellEventArgs(form.gvContact.Columns["Delete"].Index, 0));
+                Call(form, "btnNew_Click", null, EventArgs.Empty);
+            }
+
+            var student = Students.GetList().Single();
+            Assert.Equal(new[] { null, "5324445566" }, new[] { student.MotherPhone, student.FatherPhone });
+        }
+
+        [Fact]
+        public void NewClassOffersOnlyTheGradesOfTheLicencesLevels()
+        {
+            // A new school's licence has primary and secondary school only.
+            _server.SignInAsNewSchool();
+            using (var form = new frmNewClass())
+            {
+                Assert.Equal(Enumerable.Range(1, 8), (List<int>)((ComboBox)Field(form, "cmbGrade")).DataSource);
+            }
+        }
+
         private static CreateStudentCommand NewStudent(ClassroomModel classroom, int number, params Contact[] contacts)
         {
             return new CreateStudentCommand
@@ -116,6 +149,11 @@ namespace PelroNia.WinClient.Tests
         private static Contact Phone(ContactType type, string phone)
         {
             return new Contact { Phone = phone, ContactType = type.Id, FirstName = "Ali", LastName = "Yılmaz", UseForSms = true };
+        }
+
+        private static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
         private static object Field(object owner, string name)

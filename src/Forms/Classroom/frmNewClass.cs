@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using PelroNia.WinClient.Infrastructure;
 
 namespace PelroNia.WinClient.Forms.Classroom
 {
@@ -15,7 +16,8 @@ namespace PelroNia.WinClient.Forms.Classroom
             InitializeComponent();
 
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
-            cmbGrade.DataSource = Enumerable.Range(1, 12).ToList();
+            // The licence's school levels: grades 1-8 primary and secondary, 9-12 high school.
+            cmbGrade.DataSource = Enumerable.Range(1, 12).Where(g => g <= 8 ? Context.SupportsPrimarySchool : Context.SupportsHighSchool).ToList();
         }
 
         public int Grade => (int)cmbGrade.SelectedItem;

@@ -93,8 +93,6 @@ namespace PelroNia.WinClient.Forms.Student
                 // First throws if no listed classroom has the student's FullName.
                 txtcmbClass.SelectedItem = Singleton<ClassroomService>.Instance.GetList().First(cr => cr.FullName == _student.Classroom);
 
-                // This shares the model's list and does not copy it, so removing a row here also
-                // removes it from _student.Contacts.
                 contacts = _student.Contacts;
                 RefreshContacts();
             }
@@ -111,10 +109,11 @@ namespace PelroNia.WinClient.Forms.Student
 
         private void RefreshContacts()
         {
-            // gvContact_CellClick reads source.Current, so the grid and this field must always
-            // point to the same BindingSource.
-            source = new BindingSource(contacts, String.Empty);
-            gvContact.DataSource = source;
+            // The rows are filled as typed ones, which btnNew_Click reads: under Mono a grid bound to
+            // the contacts adds a blank row for a typed phone, loses the phone and keeps deleted rows.
+            gvContact.Rows.Clear();
+            foreach (var contact in contacts)
+                gvContact.Rows.Add(contact.Id, contact.Phone, contact.ContactType);
         }
 
         private void btnDelete_Click(object sender, EventArgs e)

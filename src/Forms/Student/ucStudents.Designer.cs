@@ -32,7 +32,6 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnNew = new System.Windows.Forms.Button();
             this.btnEdit = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
-            this.btnNewClass = new System.Windows.Forms.Button();
             this.cmbClassroom = new System.Windows.Forms.ComboBox();
             this.btnStudentList = new System.Windows.Forms.Button();
             this.btnMigrate = new System.Windows.Forms.Button();
@@ -69,7 +68,6 @@ namespace PelroNia.WinClient.Forms.Student
             this.pnlButtons.Controls.Add(this.btnNew);
             this.pnlButtons.Controls.Add(this.btnEdit);
             this.pnlButtons.Controls.Add(this.btnDelete);
-            this.pnlButtons.Controls.Add(this.btnNewClass);
             this.pnlButtons.Controls.Add(this.cmbClassroom);
             this.pnlButtons.Controls.Add(this.btnStudentList);
             this.pnlButtons.Controls.Add(this.btnMigrate);
@@ -100,14 +98,6 @@ namespace PelroNia.WinClient.Forms.Student
             this.btnDelete.Size = new System.Drawing.Size(90, 24);
             this.btnDelete.Text = "Sil";
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
-            // 
-            // btnNewClass
-            // 
-            this.btnNewClass.Location = new System.Drawing.Point(312, 6);
-            this.btnNewClass.Name = "btnNewClass";
-            this.btnNewClass.Size = new System.Drawing.Size(90, 24);
-            this.btnNewClass.Text = "Yeni Sınıf";
-            this.btnNewClass.Click += new System.EventHandler(this.btnNewClass_Click);
             // 
             // cmbClassroom
             // 
@@ -310,7 +300,6 @@ namespace PelroNia.WinClient.Forms.Student
         private System.Windows.Forms.Button btnNew;
         private System.Windows.Forms.Button btnEdit;
         private System.Windows.Forms.Button btnDelete;
-        private System.Windows.Forms.Button btnNewClass;
         private System.Windows.Forms.ComboBox cmbClassroom;
         private System.Windows.Forms.Button btnStudentList;
         private System.Windows.Forms.Button btnMigrate;

@@ -104,45 +104,6 @@ namespace PelroNia.WinClient.Forms.Student
             }
         }
 
-        private void btnNewClass_Click(object sender, EventArgs e)
-        {
-            using (var frm = new frmNewClass())
-            {
-                if (frm.ShowDialog() != DialogResult.OK)
-                {
-                    return;
-                }
-
-                var command = new CreateClassroomCommand
-                {
-                    Grade = frm.Grade,
-                    Name = frm.txtBranch.Text.ToUpper().Trim()
-                };
-
-                try
-                {
-                    SplashScreen.Show(() =>
-                    {
-                        var result = Singleton<ClassroomService>.Instance.Create(command);
-                        if (result.IsSuccess)
-                        {
-                            MB.Info(result.Message);
-                        }
-                        else
-                        {
-                            MB.Show(result);
-                        }
-                    });
-                }
-                catch (Exception ex)
-                {
-                    MB.Error(ex);
-                }
-            }
-
-            LoadGrids();
-        }
-
         /// <summary>
         /// The chosen classroom's students in the order picked in frmStudentList, rendered as its
         /// student list.
@@ -187,7 +148,7 @@ namespace PelroNia.WinClient.Forms.Student
 
                 try
                 {
-                    SplashScreen.Show(() => Singleton<ReportService>.Instance.Render(ReportDefinition.ClassroomList, output, new StudentListModel(students.ToList())));
+                    SplashScreen.Show(() => Singleton<ReportService>.Instance.Render(ReportDefinition.ClassroomList, output, new StudentListModel(students.ToList()) { Html = output == ReportOutput.Html }));
                     request.ResponseDateTimeUtc = DateTime.UtcNow;
                     Singleton<ReportRequestService>.Instance.Save(request);
                 }
