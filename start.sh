@@ -5,10 +5,11 @@ set -e
 cd "$(dirname "$0")"
 url=http://127.0.0.1:9150
 
-# The old local backup is read with Mono.Data.Sqlite (Debian's libmono-sqlite4.0-cil).
-if [ ! -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ]; then
+# The program runs under Mono (mono-devel); the old local backup is read with Mono.Data.Sqlite
+# (libmono-sqlite4.0-cil).
+if [ ! -f /usr/lib/mono/4.5/Facades/netstandard.dll ] || [ ! -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ]; then
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y libmono-sqlite4.0-cil
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libmono-sqlite4.0-cil
 fi
 bash stubs/printer.sh
 bash stubs/viewer.sh
