@@ -31,6 +31,7 @@ namespace PelroNia.WinClient.Forms.Sms
             this.pnlButtons = new System.Windows.Forms.Panel();
             this.btnESchoolImport = new System.Windows.Forms.Button();
             this.btnAbsenceSms = new System.Windows.Forms.Button();
+            this.btnExamResultSms = new System.Windows.Forms.Button();
             this.dgvSms = new System.Windows.Forms.DataGridView();
             this.colDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colPhone = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -44,6 +45,7 @@ namespace PelroNia.WinClient.Forms.Sms
             // 
             // pnlButtons
             // 
+            this.pnlButtons.Controls.Add(this.btnExamResultSms);
             this.pnlButtons.Controls.Add(this.btnAbsenceSms);
             this.pnlButtons.Controls.Add(this.btnESchoolImport);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Top;
@@ -71,6 +73,16 @@ namespace PelroNia.WinClient.Forms.Sms
             this.btnAbsenceSms.UseVisualStyleBackColor = true;
             this.btnAbsenceSms.Click += new System.EventHandler(this.btnAbsenceSms_Click);
             // 
+            // btnExamResultSms
+            // 
+            this.btnExamResultSms.Location = new System.Drawing.Point(340, 8);
+            this.btnExamResultSms.Name = "btnExamResultSms";
+            this.btnExamResultSms.Size = new System.Drawing.Size(160, 28);
+            this.btnExamResultSms.TabIndex = 2;
+            this.btnExamResultSms.Text = "Sınav Sonucu SMS";
+            this.btnExamResultSms.UseVisualStyleBackColor = true;
+            this.btnExamResultSms.Click += new System.EventHandler(this.btnExamResultSms_Click);
+            // 
             // dgvSms
             // 
             this.dgvSms.AllowUserToAddRows = false;
@@ -87,7 +99,7 @@ namespace PelroNia.WinClient.Forms.Sms
             this.dgvSms.Name = "dgvSms";
             this.dgvSms.ReadOnly = true;
             this.dgvSms.RowHeadersVisible = false;
-            this.dgvSms.TabIndex = 1;
+            this.dgvSms.TabIndex = 3;
             // 
             // colDate
             // 
@@ -151,6 +163,7 @@ namespace PelroNia.WinClient.Forms.Sms
         private System.Windows.Forms.Panel pnlButtons;
         private System.Windows.Forms.Button btnESchoolImport;
         private System.Windows.Forms.Button btnAbsenceSms;
+        private System.Windows.Forms.Button btnExamResultSms;
         private System.Windows.Forms.DataGridView dgvSms;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDate;
         private System.Windows.Forms.DataGridViewTextBoxColumn colPhone;

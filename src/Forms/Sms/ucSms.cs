@@ -9,8 +9,8 @@ using PelroNia.WinClient.Services.Sms;
 namespace PelroNia.WinClient.Forms.Sms
 {
     /// <summary>
-    /// The SMS / E-Okul page: the student import and the absence SMS from the e-school portal, and
-    /// the messages sent.
+    /// The SMS / E-Okul page: the student import and the absence SMS from the e-school portal, the
+    /// exam result SMS, and the messages sent.
     /// </summary>
     public partial class ucSms : UserControl
     {
@@ -43,6 +43,16 @@ namespace PelroNia.WinClient.Forms.Sms
         private void btnAbsenceSms_Click(object sender, EventArgs e)
         {
             using (var frm = new frmAbsenceSms())
+            {
+                frm.ShowDialog();
+            }
+
+            ucSms_Load(sender, e);
+        }
+
+        private void btnExamResultSms_Click(object sender, EventArgs e)
+        {
+            using (var frm = new frmExamResultSms())
             {
                 frm.ShowDialog();
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PelroNia.WinClient.Infrastructure;
 
 namespace PelroNia.WinClient.Services.Sms
@@ -13,6 +14,26 @@ namespace PelroNia.WinClient.Services.Sms
         public Result SendSms(SendSmsCommand command)
         {
             return ClientPool.GetWebApi().Post(Api, command);
+        }
+
+        /// <summary>
+        /// Sends the messages when the balance pays their credit, and lowers the balance in Context.
+        /// </summary>
+        public Result Send(List<SmsMessage> messages)
+        {
+            var credit = new SmsCreditCalculator().Calculate(messages.Select(m => m.Body));
+            if (credit > Context.User.SmsBalance)
+            {
+                return new Result(false, false, "InsufficientSmsBalance");
+            }
+
+            var result = SendSms(new SendSmsCommand { Messages = messages });
+            if (result.IsSuccess)
+            {
+                Context.SetSmsCredit(Context.User.SmsBalance - credit);
+            }
+
+            return result;
         }
 
         public List<UserSmsModel> GetUserSmsList()

@@ -81,21 +81,13 @@ namespace PelroNia.WinClient.Forms.Sms.ESchool
                     studentNumbers.Add(record.StudentNumber);
                 }
 
-                var credit = new SmsCreditCalculator().Calculate(messages.Select(m => m.Body));
-                if (credit > Context.User.SmsBalance)
-                {
-                    MB.Warn("InsufficientSmsBalance");
-                    return;
-                }
-
-                var result = Singleton<SmsService>.Instance.SendSms(new SendSmsCommand { Messages = messages });
+                var result = Singleton<SmsService>.Instance.Send(messages);
                 if (!result.IsSuccess)
                 {
                     MB.Show(result);
                     return;
                 }
 
-                Context.SetSmsCredit(Context.User.SmsBalance - credit);
                 _login.MarkAsSent(studentNumbers);
                 MB.Info(result.Message);
             }
