@@ -94,9 +94,7 @@ namespace PelroNia.StandIn
 
         /// <summary>
         /// Every account's stored forms of the exam, read with the Optic library, each with its
-        /// Orders: for "NET" by Net and for each of its score names by that score, among the forms
-        /// of the same classroom of the same school, of the same school, district and city, and of
-        /// the whole exam.
+        /// Orders.
         /// </summary>
         public static List<StudentOpticalForm> Ranked(int examId)
         {
@@ -106,6 +104,17 @@ namespace PelroNia.StandIn
                 forms = Rows.Where(r => (int)r["examId"] == examId).Select(r => r.Deserialize<StudentOpticalForm>(Http.Json)).ToList();
             }
 
+            SetOrders(forms);
+            return forms;
+        }
+
+        /// <summary>
+        /// Sets each form's Orders: for "NET" by Net and for each of its score names by that score,
+        /// among the forms of the same classroom of the same school, of the same school, district
+        /// and city, and of the whole list.
+        /// </summary>
+        public static void SetOrders(List<StudentOpticalForm> forms)
+        {
             foreach (var form in forms)
             {
                 form.Orders = new[] { "NET" }.Concat(form.Scores.Keys).Select(name =>
@@ -123,8 +132,6 @@ namespace PelroNia.StandIn
                     };
                 }).ToList();
             }
-
-            return forms;
         }
 
         /// <summary>

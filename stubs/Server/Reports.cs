@@ -126,33 +126,8 @@ namespace PelroNia.StandIn
                 form.Evaluate(key.IncorrectEliminationRate, key.ScoreFormulas);
             }
 
-            SetOrders(forms.Select(f => f.Form).ToList());
+            Forms.SetOrders(forms.Select(f => f.Form).ToList());
             return forms;
-        }
-
-        /// <summary>
-        /// Ranks as the stored forms are ranked: by net and by each score the form has, within its
-        /// classroom, school, district, city and the whole list.
-        /// </summary>
-        private static void SetOrders(List<StudentOpticalForm> forms)
-        {
-            foreach (var form in forms)
-            {
-                form.Orders = new[] { "NET" }.Concat(form.Scores.Keys).Select(name =>
-                {
-                    Func<StudentOpticalForm, float> value = f => name == "NET" ? f.Net : f.Scores[name];
-                    var rivals = forms.Where(f => name == "NET" || f.Scores.ContainsKey(name)).ToList();
-                    return new StudentOrder
-                    {
-                        Name = name,
-                        ClassroomOrder = Forms.Rank(form, rivals.Where(f => f.SchoolId == form.SchoolId && f.ClassroomId == form.ClassroomId), value),
-                        SchoolOrder = Forms.Rank(form, rivals.Where(f => f.SchoolId == form.SchoolId), value),
-                        DistrictOrder = Forms.Rank(form, rivals.Where(f => f.DistrictId == form.DistrictId), value),
-                        CityOrder = Forms.Rank(form, rivals.Where(f => f.CityId == form.CityId), value),
-                        GeneralOrder = Forms.Rank(form, rivals, value)
-                    };
-                }).ToList();
-            }
         }
 
         /// <summary>

@@ -114,7 +114,6 @@ namespace PelroNia.WinClient.Tests
         public void AbsencesAreSentToTheParentsPhonesKeptForSms()
         {
             _server.SignIn("okul@okul.example", "okul123");
-            Singleton<StudentService>.Instance.ClearCache();
             var number = new Random().Next(1000, 100000);
             var classroom = StandInServer.NewClassroom(6, "D" + number);
             Singleton<StudentService>.Instance.Create(new CreateStudentCommand

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
-using System.Reflection;
 using System.Security.Claims;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
@@ -29,23 +28,6 @@ namespace PelroNia.WinClient.Tests
         }
 
         private static ExamService Exams => Singleton<ExamService>.Instance;
-
-        private void SignIn(string email = "admin@okul.example", string password = "admin123")
-        {
-            _server.SignIn(email, password);
-            ClearCaches();
-        }
-
-        /// <summary>
-        /// Drops the lists the services keep, which follow the signed-in school's licence.
-        /// </summary>
-        private static void ClearCaches()
-        {
-            foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Exams, Singleton<LessonService>.Instance, Singleton<ScoreFormulaService>.Instance })
-            {
-                service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);
-            }
-        }
 
         private static AnswerKeyOpticalForm Key(char booklet, string answers, List<ScoreFormula> formulas = null)
         {
@@ -83,14 +65,14 @@ namespace PelroNia.WinClient.Tests
             // A school registered on the stand-in has no scanning in its licence.
             _server.SignInAsNewSchool();
             Assert.Equal(new[] { false, false }, ScanButtons());
-            SignIn();
+            _server.SignIn();
             Assert.Equal(new[] { true, true }, ScanButtons());
         }
 
         [Fact]
         public void AnExamIsSavedWithItsKeysListedEditedAndDeleted()
         {
-            SignIn();
+            _server.SignIn();
             var name = "DENEME " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var exam = Create(name, false, Key('A', "ABCD"), Key('B', "DCBA"));
 
@@ -113,7 +95,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void TheCoefficientsOfAnExamAreSavedWithItsKey()
         {
-            SignIn();
+            _server.SignIn();
             var formulas = new List<ScoreFormula> { new ScoreFormula(100, "Puan (8. Sınıf)", 8) { Coefficients = { new LessonCoefficient("Türkçe", 4) } } };
             var exam = Create("KATSAYI " + Guid.NewGuid().ToString("N").Substring(0, 8), false, Key('A', "ABCD", formulas));
 
@@ -130,22 +112,22 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ASharedExamIsSeenByEverySchoolAndDeletedOnlyByAnAdmin()
         {
-            SignIn();
+            _server.SignIn();
             var exam = Create("ORTAK " + Guid.NewGuid().ToString("N").Substring(0, 8), true, Key('A', "ABCD"));
             Assert.Equal("Ortak Sınav", exam.SharedStr);
 
-            SignIn("okul@okul.example", "okul123");
+            _server.SignIn("okul@okul.example", "okul123");
             Assert.Contains(Exams.GetList(), e => e.Id == exam.Id);
             Assert.Equal("YouAreNotAuthorizedToDeleteSharedExam", Exams.Delete(exam.Id, true).Message);
 
-            SignIn();
+            _server.SignIn();
             Assert.True(Exams.Delete(exam.Id, true).IsSuccess);
         }
 
         [Fact]
         public void LessonsUnitsAndSubjectsAreCreatedEditedAndDeleted()
         {
-            SignIn();
+            _server.SignIn();
             var lessons = Singleton<LessonService>.Instance;
             var units = Singleton<UnitService>.Instance;
             var name = "Ders " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -175,7 +157,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ScoreFormulasAreEditedAndTheirResetBringsBackTheSeed()
         {
-            SignIn();
+            _server.SignIn();
             var formulas = Singleton<ScoreFormulaService>.Instance;
             var tyt = formulas.GetList().Single(f => f.ScoreName == "TYT" && f.Grade == 12);
             var turkce = tyt.Coefficients.Single(c => c.Lesson == "Türkçe");
@@ -194,7 +176,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ListsKeepTheSchoolLevelsOfTheLicenceAndAllWhenTheLicenceHasNone()
         {
-            SignIn("okul@okul.example", "okul123");
+            _server.SignIn("okul@okul.example", "okul123");
             Assert.DoesNotContain(Singleton<ExamTypeService>.Instance.GetList(), t => t.Name == "TYT");
             Assert.Contains(Singleton<ExamTypeService>.Instance.GetList(), t => t.Name == "Konu Tarama Testi");
             Assert.All(Singleton<ScoreFormulaService>.Instance.GetList(), f => Assert.True(f.Grade < 9));
@@ -211,7 +193,7 @@ namespace PelroNia.WinClient.Tests
                 };
                 var token = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(claims: claims.Select(c => new Claim(c.Key, c.Value))));
                 Context.Set(token, Context.User);
-                ClearCaches();
+                StandInServer.ClearCaches();
 
                 Assert.Equal(6, Singleton<ExamTypeService>.Instance.GetList().Count);
                 Assert.Contains(Singleton<ScoreFormulaService>.Instance.GetList(), f => f.Grade == 12);
@@ -219,7 +201,7 @@ namespace PelroNia.WinClient.Tests
             }
             finally
             {
-                SignIn();
+                _server.SignIn();
             }
         }
 

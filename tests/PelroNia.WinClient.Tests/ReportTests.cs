@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
 using PelroNia.Optic.Score;
@@ -41,15 +40,6 @@ namespace PelroNia.WinClient.Tests
         }
 
         private static OpticalFormService Forms => Singleton<OpticalFormService>.Instance;
-
-        private void SignIn(string email = "admin@okul.example", string password = "admin123")
-        {
-            _server.SignIn(email, password);
-            foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Singleton<ExamService>.Instance })
-            {
-                service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);
-            }
-        }
 
         /// <summary>
         /// An exam whose key has the lessons given as name:answers, each block as long as its key.
@@ -100,7 +90,7 @@ namespace PelroNia.WinClient.Tests
         /// </summary>
         private ExamModel ExamWithTwoClassrooms(out int firstStudentId)
         {
-            SignIn();
+            _server.SignIn();
             var exam = Exam(Lgs, false, Formula("Puan (8. Sınıf)", 8, ("Türkçe", 4), ("Matematik", 4)), "Türkçe:ABCD", "Matematik:DCBA");
             firstStudentId = Random.Next(100000, 900000) * 1000 + 1;
             Save(exam, 1, firstStudentId, "ABCDDCBA");
@@ -168,7 +158,7 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void AnAytExamIsJoinedWithTheSameStudentsTytForms()
         {
-            SignIn();
+            _server.SignIn();
             var tyt = Exam(Tyt, false, Formula("TYT", 12, ("Türkçe", 3)), "Türkçe:ABCD");
             var ayt = Exam(Ayt, false, Formula("AYT-SAY", 12, ("Türkçe", 2), ("Matematik", 3)), "Matematik:ABCD");
             var studentId = Random.Next(100000, 900000) * 1000;
@@ -192,14 +182,14 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void ASharedExamGivesARankedResultPerSchoolWithItsCitiesAndDistricts()
         {
-            SignIn();
+            _server.SignIn();
             var exam = Exam(Lgs, true, Formula("Puan (8. Sınıf)", 8, ("Türkçe", 4)), "Türkçe:ABCD");
             Save(exam, 1, 1, "ABCD");
             Save(exam, 2, 2, "AB  ");
-            SignIn("okul@okul.example", "okul123");
+            _server.SignIn("okul@okul.example", "okul123");
             Save(exam, 1, 1, "ABCA");
 
-            SignIn();
+            _server.SignIn();
             var results = Singleton<SchoolResultService>.Instance.GetByExamId(exam.Id).OrderBy(r => r.SchoolId).ToList();
             Assert.Equal(new object[] { "Ankara", "Çankaya", 2, 2, 3f, 1 }, new object[] { results[0].CityName, results[0].DistrictName, results[0].ClassroomCount, results[0].StudentCount, results[0].Sections[0].Net, results[0].GeneralOrder });
             Assert.Equal(new[] { 110.667f, 2, 1, 2.667f, 2.889f }, new[] { results[1].ScoreAverage, results[1].GeneralOrder, results[1].CityOrder, results[1].Sections[0].Net, results[1].Sections[0].GeneralAverageNet }.Select(v => (float)Math.Round(v, 3)));

@@ -158,11 +158,6 @@ namespace PelroNia.WinClient.Tests
         private ExamModel SchoolWithExam(string email, string password, string formType, params AnswerKeyOpticalForm[] keys)
         {
             _server.SignIn(email, password);
-            Singleton<StudentService>.Instance.ClearCache();
-            foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Singleton<ExamService>.Instance })
-            {
-                service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);
-            }
 
             var classroom = StandInServer.NewClassroom(8, "T");
             foreach (var (number, first, last) in new[] { (1001, "Ali", "Yılmaz"), (1002, "Ayşe", "Demir") })

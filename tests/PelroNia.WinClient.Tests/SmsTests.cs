@@ -100,7 +100,6 @@ namespace PelroNia.WinClient.Tests
         [Fact]
         public void TheExamResultWindowSendsEachTickedContactItsStudentsOwnResult()
         {
-            Singleton<StudentService>.Instance.ClearCache();
             var number = new Random().Next(1000, 100000);
             var classroom = StandInServer.NewClassroom(8, "S" + number);
             foreach (var (offset, name, contacts) in new[]

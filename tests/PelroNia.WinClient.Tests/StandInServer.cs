@@ -12,6 +12,9 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services.Classroom;
+using PelroNia.WinClient.Services.Exam;
+using PelroNia.WinClient.Services.Lesson;
+using PelroNia.WinClient.Services.Score;
 using PelroNia.WinClient.Services.Student;
 using PelroNia.WinClient.Services.User;
 using Xunit;
@@ -61,6 +64,19 @@ namespace PelroNia.WinClient.Tests
         public void SignIn(string email = "admin@okul.example", string password = "admin123")
         {
             Singleton<UserService>.Instance.Login(email, password);
+            ClearCaches();
+        }
+
+        /// <summary>
+        /// Drops the lists the services keep, which follow the signed-in school and its licence.
+        /// </summary>
+        public static void ClearCaches()
+        {
+            Singleton<StudentService>.Instance.ClearCache();
+            foreach (var service in new object[] { Singleton<ExamTypeService>.Instance, Singleton<ExamService>.Instance, Singleton<LessonService>.Instance, Singleton<ScoreFormulaService>.Instance })
+            {
+                service.GetType().GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, null);
+            }
         }
 
         /// <summary>
@@ -71,8 +87,6 @@ namespace PelroNia.WinClient.Tests
             var email = Guid.NewGuid().ToString("N") + "@okul.example";
             Singleton<UserService>.Instance.Register(new CreateUserCommand { Email = email, Password = "okul123", SchoolName = "Deneme Okulu", CityId = 6, DistrictId = 601 });
             SignIn(email, "okul123");
-            // The lists of the school signed in before are still cached.
-            Singleton<StudentService>.Instance.ClearCache();
         }
 
         public static ClassroomModel NewClassroom(int grade, string name)
