@@ -41,9 +41,9 @@ namespace PelroNia.WinClient
                     // Get the image from clipboard and return it
                     using (var bitmap = (Bitmap)Clipboard.GetDataObject().GetData(DataFormats.Bitmap))
                     {
-                        // A new Image is built from the bitmap handle, so the image it returns
-                        // still exists after the using block disposes the clipboard bitmap.
-                        return Image.FromHbitmap(bitmap.GetHbitmap());
+                        // A copy of the bitmap is returned, so the image still exists after the
+                        // using block disposes the clipboard bitmap.
+                        return new Bitmap(bitmap);
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -88,26 +89,60 @@ namespace PelroNia.WinClient.Tests
         {
             _server.SignInAsNewSchool();
             var classroom = StandInServer.NewClassroom(9, "E");
+            // The middle school's 12, listed first, is another student than the high school's.
+            Singleton<StudentService>.Instance.Create(new CreateStudentCommand { FirstName = "Orta", LastName = "Okul", ClassroomId = StandInServer.NewClassroom(5, "E").Id, StudentNumber = 12, Source = SourceTypes.Single });
             Singleton<StudentService>.Instance.Create(new CreateStudentCommand { FirstName = "Eski", LastName = "Kayıt", ClassroomId = classroom.Id, StudentNumber = 12, Source = SourceTypes.Single });
 
             var students = new List<StudentInfo>
             {
                 new StudentInfo { StudentNumber = "12", Name = "Zeynep", Surname = "Ak", Class = "9/E", FatherPhone = "5321112233", MotherPhone = "5324445566" },
                 new StudentInfo { StudentNumber = "7", Name = "Can", Surname = "Er", Class = "9/E" },
-                new StudentInfo { StudentNumber = "30", Name = "Ada", Surname = "Su", Class = null }
+                new StudentInfo { StudentNumber = "30", Name = "Ada", Surname = "Su", Class = null },
+                new StudentInfo { StudentNumber = "40", Name = "Ece", Surname = "Ay", Class = "9/E" }
             };
             var boxes = new List<string>();
             using (StandInServer.CloseMessageBoxes(boxes))
             using (var form = new frmESchoolSave(students))
             {
                 form.Show();
+                // As the user does: sort by name, then clear Ece's number with the Delete key.
+                var grid = (DataGridView)form.Controls.Find("dgStudents", true).Single();
+                Call(form, "dgStudents_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(grid.Columns["cellName"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Assert.Equal(new[] { "Ada", "Can", "Ece", "Zeynep" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["cellName"].Value));
+                grid.CurrentCell = grid.Rows[2].Cells["cellStudentNumber"];
+                Call(form, "dgStudents_KeyUp", null, new KeyEventArgs(Keys.Delete));
                 ((Button)form.Controls.Find("btnSave", true).Single()).PerformClick();
             }
 
             Assert.Equal(new[] { MB.GetValue("StudentsImported") }, boxes);
-            var saved = Singleton<StudentService>.Instance.GetList().OrderBy(s => s.StudentNumber).ToList();
-            Assert.Equal(new[] { "7 Can 9/E  ", "12 Zeynep 9/E 5324445566 5321112233" },
+            var saved = Singleton<StudentService>.Instance.GetList().OrderBy(s => s.StudentNumber).ThenBy(s => s.Classroom).ToList();
+            Assert.Equal(new[] { "7 Can 9/E  ", "12 Orta 5/E  ", "12 Zeynep 9/E 5324445566 5321112233" },
                 saved.Select(s => $"{s.StudentNumber} {s.FirstName} {s.Classroom} {s.MotherPhone} {s.FatherPhone}"));
+        }
+
+        [Fact]
+        public void AnImportTheLicenceRefusesKeepsTheStudentsItWouldReplace()
+        {
+            // A new school may keep 10 students: without the replaced 12, the 10 imported are refused.
+            _server.SignInAsNewSchool();
+            var classroom = StandInServer.NewClassroom(9, "E");
+            Singleton<StudentService>.Instance.Create(new CreateStudentCommand
+            {
+                FirstName = "Eski", LastName = "Kayıt", ClassroomId = classroom.Id, StudentNumber = 12, Source = SourceTypes.Single,
+                Contacts = new List<Contact> { new Contact { Phone = "5329998877", ContactType = ContactType.Mother.Id, UseForSms = true } }
+            });
+
+            var boxes = new List<string>();
+            using (StandInServer.CloseMessageBoxes(boxes))
+            using (var form = new frmESchoolSave(Enumerable.Range(12, 10).Select(n => new StudentInfo { StudentNumber = n.ToString(), Name = "Yeni", Surname = "Ad", Class = "9/E" }).ToList()))
+            {
+                form.Show();
+                ((Button)form.Controls.Find("btnSave", true).Single()).PerformClick();
+            }
+
+            Assert.StartsWith("En fazla 10 adet ogrenci", boxes.Single());
+            var kept = Singleton<StudentService>.Instance.GetList().Single();
+            Assert.Equal("12 Eski 9/E 5329998877", $"{kept.StudentNumber} {kept.FirstName} {kept.Classroom} {kept.MotherPhone}");
         }
 
         [Fact]
@@ -127,16 +162,25 @@ namespace PelroNia.WinClient.Tests
             });
             var balance = Context.User.SmsBalance;
             var sms = Singleton<SmsService>.Instance.GetUserSmsList().Count;
-            // The portal's registry key for the browser, as Internet Explorer leaves it.
-            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION").Dispose();
+            // As the program runs: in Turkish, where Mono's registry lacks the browser's key until
+            // the program makes it.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("tr-TR");
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", false);
 
             var boxes = new List<string>();
             using (StandInServer.CloseMessageBoxes(boxes))
             using (var form = new frmAbsenceSms())
             {
                 form.Show();
+                Thread.CurrentThread.CurrentCulture = culture;
                 var login = typeof(frmAbsenceSms).GetField("_login", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 var browser = (BrowserWrapper)typeof(frmLogin).GetField("_browser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
+                // A failed sign-in lets the user try again.
+                var signIn = ((Form)login).Controls.Find("btnLogin", true).Single();
+                signIn.Enabled = false;
+                browser.OnLoginFailed(new FormInitializedEventArgs(null));
+                Assert.True(signIn.Enabled);
                 browser.CurrentStep = Step.Fetching;
                 browser.OnAbsenceRecordsFetched(new List<AbsenceRecord>
                 {
@@ -151,8 +195,15 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal(("5329998877", "VELI BILGI", "Sayin Veli,velisi oldugunuz ELİF TAŞ ogrencimizin  toplam 4,5 gun kadar devamsizligi bulunmaktadir.Bilginize"),
                 (sent.Phone, sent.Subject, sent.Body));
             Assert.Equal((balance - 1, balance - 1), (Context.User.SmsBalance, Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance));
-            // Marking the students on the portal needs its page.
-            Assert.Single(boxes);
+            // Besides the failed sign-in, only marking the students on the portal, which needs its
+            // page, is refused.
+            Assert.Equal(2, boxes.Count);
+            Assert.Equal("Hatalı giriş.Lütfen giriş bilgilerinizi kontrol ediniz", boxes[0]);
+        }
+
+        private static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
     }
 }

@@ -59,13 +59,15 @@ namespace PelroNia.WinClient.Tests
         {
             _server.SignInAsNewSchool();
             var fifthA = StandInServer.NewClassroom(5, "A");
+            var ninthA = StandInServer.NewClassroom(9, "A");
+            // The high school's 42 is listed first.
+            Students.Create(NewStudent(ninthA, 42));
             Students.Create(NewStudent(fifthA, 42));
-            var id = Students.GetList().Single().Id;
+            var id = Students.GetList().Single(s => s.ClassroomId == fifthA.Id).Id;
 
             Assert.True(Students.CheckIfStudentNoExists("42", null, StandInServer.NewClassroom(8, "C")));
-            Assert.False(Students.CheckIfStudentNoExists("42", null, StandInServer.NewClassroom(9, "A")));
             Assert.False(Students.CheckIfStudentNoExists("42", id, fifthA));
-            Assert.False(Students.CheckIfStudentNoExists("43", null, fifthA));
+            Assert.False(Students.CheckIfStudentNoExists("43", null, ninthA));
         }
 
         [Fact]

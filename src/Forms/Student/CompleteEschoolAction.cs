@@ -1,8 +1,8 @@
 namespace PelroNia.WinClient.Forms.Student;
 
 /// <summary>
-/// Hands the students read to the import's host, once: ESchool runs this step again right after
-/// the step that reached it, and on any later page load.
+/// Hands the students read to the import's host, once: ESchool runs this step again on any later
+/// page load.
 /// </summary>
 public class CompleteEschoolAction : IESchoolAction
 {

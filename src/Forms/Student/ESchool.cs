@@ -114,11 +114,12 @@ namespace PelroNia.WinClient.Forms.Student
                 CurrentStep = Step.Completed;
             }
 
-            _actions[CurrentStep].Execute(this);
+            var step = CurrentStep;
+            _actions[step].Execute(this);
 
             // If the action just run advanced to Completed, the completion action runs now instead
             // of waiting for another page load.
-            if (CurrentStep == Step.Completed)
+            if (step != Step.Completed && CurrentStep == Step.Completed)
             {
                 _actions[CurrentStep].Execute(this);
             }

@@ -56,6 +56,8 @@ public class FetchStudentESchoolAction : IESchoolAction
                     eschool.Students.Add(student);
                 }
             }
+
+            _currentTry = 0;
         }
         else if (_currentTry == MaxTry)
         {
@@ -94,9 +96,9 @@ public class FetchStudentESchoolAction : IESchoolAction
     private StudentInfo ParseStudent(ESchool eschool, HtmlElement row)
     {
         var cells = row.GetElementsByTagName("td");
-        // Skips empty rows and the header row whose third cell reads "Adı". Rows must have at
-        // least seven cells.
-        if (cells == null || cells.Count == 0 || cells[2].InnerText == "Adı")
+        // Skips rows of fewer than seven cells (empty rows, a pager or a footer) and the header
+        // row whose third cell reads "Adı".
+        if (cells == null || cells.Count < 7 || cells[2].InnerText == "Adı")
             return null;
 
         // Rows whose class is not in the fetched list are dropped.

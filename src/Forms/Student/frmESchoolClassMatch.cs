@@ -153,7 +153,7 @@ namespace PelroNia.WinClient.Forms.Student
                     MB.Error(ex);
                 }
             }
-            frm.Close();
+            frm.Dispose();
         }
     }
 }

@@ -77,6 +77,8 @@ namespace PelroNia.WinClient.Forms.Student
         private void SaveStudents()
         {
             List<StudentModel> students = Singleton<StudentService>.Instance.GetList();
+            Dictionary<int, int> grades = Singleton<ClassroomService>.Instance.GetList().ToDictionary(c => c.Id, c => c.Grade);
+            List<StudentModel> deleted = new List<StudentModel>();
 
             foreach (CreateStudentCommand studentCommand in _bulkCreateStudentCommand.Commands)
             {
@@ -85,10 +87,14 @@ namespace PelroNia.WinClient.Forms.Student
                 {
                     foreach (StudentModel student in students)
                     {
-                        if (student.StudentNumber != studentCommand.StudentNumber)
+                        // A number names a student only at its school level, as in
+                        // CheckIfStudentNoExists.
+                        if (student.StudentNumber != studentCommand.StudentNumber ||
+                            student.HighSchool != grades[studentCommand.ClassroomId] > 8)
                             continue;
 
                         studentId = student.Id;
+                        deleted.Add(student);
                         break;
                     }
                 }
@@ -99,7 +105,19 @@ namespace PelroNia.WinClient.Forms.Student
                     Singleton<StudentService>.Instance.Delete(studentId);
             }
 
-            MB.Show(Singleton<StudentService>.Instance.BulkCreate(_bulkCreateStudentCommand));
+            Result result = Singleton<StudentService>.Instance.BulkCreate(_bulkCreateStudentCommand);
+            // A failed create puts back the students deleted for it, so their data is not lost.
+            if (!result.IsSuccess)
+                Singleton<StudentService>.Instance.BulkCreate(new BulkCreateStudentCommand(deleted.Select(s => new CreateStudentCommand
+                {
+                    FirstName = s.FirstName, LastName = s.LastName, ClassroomId = s.ClassroomId, StudentNumber = s.StudentNumber,
+                    Notes = s.Notes, CitizenshipIdentity = s.CitizenshipIdentity, Contacts = s.Contacts, Source = "ESchool"
+                })));
+
+            MB.Show(result);
+            if (result.IsSuccess)
+                MessageBox.Show(MB.GetValue("StudentsImported"), string.Empty, MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk);
             this.InvokeIfRequired(c => { c.Close(); });
         }
 
@@ -115,9 +133,10 @@ namespace PelroNia.WinClient.Forms.Student
             {
                 string classFullName = (string) dgStudents.Rows[i].Cells["pelroNiaClass"].Value;
 
-                // Rows with no classroom, or a name not in the current list, are skipped without
-                // notice.
-                if (classFullName != null && classroomDictionary.ContainsKey(classFullName))
+                // Rows with no classroom, a name not in the current list, or no student number are
+                // skipped without notice.
+                if (classFullName != null && classroomDictionary.ContainsKey(classFullName) &&
+                    int.TryParse(dgStudents.Rows[i].Cells["cellStudentNumber"].Value as string, out int studentNumber))
                 {
                     string fatherPhone = string.Empty;
                     string motherPhone = string.Empty;
@@ -163,7 +182,7 @@ namespace PelroNia.WinClient.Forms.Student
                         FirstName = (string) dgStudents.Rows[i].Cells["cellName"].Value,
                         LastName = (string) dgStudents.Rows[i].Cells["cellSurname"].Value,
                         ClassroomId = classroomDictionary[classFullName],
-                        StudentNumber = Convert.ToInt32(dgStudents.Rows[i].Cells["cellStudentNumber"].Value),
+                        StudentNumber = studentNumber,
                         Notes = (string) dgStudents.Rows[i].Cells["cellNote"].Value,
                         Source = "ESchool",
                         Contacts = contacts
@@ -176,11 +195,6 @@ namespace PelroNia.WinClient.Forms.Student
             _bulkCreateStudentCommand = new BulkCreateStudentCommand(commandList);
 
             SplashScreen.Show(SaveStudents);
-
-            MessageBox.Show(MB.GetValue("StudentsImported"), string.Empty, MessageBoxButtons.OK,
-                MessageBoxIcon.Asterisk);
-            this.InvokeIfRequired(c => { c.Close(); });
-
         }
 
         private void dgStudents_KeyUp(object sender, KeyEventArgs e)
@@ -205,10 +219,11 @@ namespace PelroNia.WinClient.Forms.Student
             // The first click sorts ascending. Every later click flips the direction, even when a
             // different column is clicked.
             _isSortAscending = _sortColumn == null || !_isSortAscending;
-            string direction = _isSortAscending ? "ASC" : "DESC";
-            // Sort uses the bound property, so StudentNumber sorts as text here: "10" comes before
-            // "9".
-            _source.Sort = newColumn.DataPropertyName + @" " + direction;
+            // The list is sorted by the bound property, so StudentNumber sorts as text here: "10"
+            // comes before "9". The BindingSource cannot sort the plain list itself.
+            var property = typeof(StudentInfo).GetProperty(newColumn.DataPropertyName);
+            var list = (List<StudentInfo>)_source.DataSource;
+            _source.DataSource = (_isSortAscending ? list.OrderBy(property.GetValue) : list.OrderByDescending(property.GetValue)).ToList();
             dgStudents.DataSource = _source;
 
             if (_sortColumn != null)

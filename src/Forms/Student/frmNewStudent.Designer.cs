@@ -51,7 +51,7 @@ namespace PelroNia.WinClient.Forms.Student
             // 
             this.lblNote.AutoSize = true;
             this.lblNote.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.lblNote.Location = new System.Drawing.Point(21, 445);
+            this.lblNote.Location = new System.Drawing.Point(21, 502);
             this.lblNote.Name = "lblNote";
             this.lblNote.Size = new System.Drawing.Size(51, 13);
             this.lblNote.TabIndex = 131;

@@ -421,7 +421,7 @@ namespace PelroNia.WinClient.Forms.Student
                     MB.Error(ex);
                 }
             }
-            frm.Close();
+            frm.Dispose();
             txtcmbClass.DataSource = Singleton<ClassroomService>.Instance.GetList();
         }
 

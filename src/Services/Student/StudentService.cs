@@ -93,14 +93,10 @@ namespace PelroNia.WinClient.Services.Student
         public bool CheckIfStudentNoExists(int studentNo, int? existingId, int grade)
         {
             var student = GetList()
-                .FirstOrDefault(s => s.StudentNumber == studentNo && s.Id != existingId);
+                .FirstOrDefault(s => s.StudentNumber == studentNo && s.Id != existingId &&
+                                     ((s.HighSchool && grade > 8) || (s.SecondarySchool && grade < 9)));
 
-            if (student == null)
-            {
-                return false;
-            }
-
-            return (student.HighSchool && grade > 8) || (student.SecondarySchool && grade < 9);
+            return student != null;
         }
     }
 }

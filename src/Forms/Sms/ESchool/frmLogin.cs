@@ -90,6 +90,7 @@ namespace PelroNia.WinClient.Forms.Sms.ESchool
             MessageBox.Show("Hatalı giriş.Lütfen giriş bilgilerinizi kontrol ediniz", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             // Shows the captcha carried by the failure event, so the retry is answered against it.
             pbCaptcha.Image = e.CaptchaImage;
+            btnLogin.Enabled = true;
         }
 
         private void btnLogin_Click(object sender, EventArgs e)
@@ -140,8 +141,10 @@ namespace PelroNia.WinClient.Forms.Sms.ESchool
             {
                 // The value is keyed by executable file name, so it only applies while the process
                 // runs as PelroNia.exe. A failure is shown, and the form still opens.
-                var rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
-                rk.SetValue("PelroNia.exe", 0x2AF9, Microsoft.Win32.RegistryValueKind.DWord);
+                using (var rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_BROWSER_EMULATION"))
+                {
+                    rk.SetValue("PelroNia.exe", 0x2AF9, Microsoft.Win32.RegistryValueKind.DWord);
+                }
             }
             catch (Exception ex)
             {
