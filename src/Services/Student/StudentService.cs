@@ -96,7 +96,12 @@ namespace PelroNia.WinClient.Services.Student
                 .FirstOrDefault(s => s.StudentNumber == studentNo && s.Id != existingId &&
                                      ((s.HighSchool && grade > 8) || (s.SecondarySchool && grade < 9)));
 
-            return student != null;
+            if (student == null)
+            {
+                return false;
+            }
+
+            return (student.HighSchool && grade > 8) || (student.SecondarySchool && grade < 9);
         }
     }
 }
