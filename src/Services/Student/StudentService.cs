@@ -93,7 +93,8 @@ namespace PelroNia.WinClient.Services.Student
         public bool CheckIfStudentNoExists(int studentNo, int? existingId, int grade)
         {
             var student = GetList()
-                .FirstOrDefault(s => s.StudentNumber == studentNo && s.Id != existingId);
+                .FirstOrDefault(s => s.StudentNumber == studentNo && s.Id != existingId &&
+                                     ((s.HighSchool && grade > 8) || (s.SecondarySchool && grade < 9)));
 
             if (student == null)
             {
