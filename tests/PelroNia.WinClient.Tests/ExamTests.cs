@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
+using System.Reflection;
 using System.Security.Claims;
+using System.Windows.Forms;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
 using PelroNia.Optic.Score;
@@ -12,6 +14,7 @@ using PelroNia.WinClient.Services.Exam;
 using PelroNia.WinClient.Services.Lesson;
 using PelroNia.WinClient.Services.OpticalForm;
 using PelroNia.WinClient.Services.Score;
+using PelroNia.WinClient.Services.User;
 using Xunit;
 
 namespace PelroNia.WinClient.Tests
@@ -106,6 +109,41 @@ namespace PelroNia.WinClient.Tests
             var formula = Singleton<OpticalFormService>.Instance.GetAnswerKeyOpticalForms(exam.Id).Single().ScoreFormulas.Single();
             Assert.Equal(new object[] { 150f, 5f }, new object[] { formula.BasePoint, formula.Coefficients.Single().Coefficient });
             Assert.Equal(exam.Name, Exams.GetList().Single(e => e.Id == exam.Id).Name);
+            Exams.Delete(exam.Id, false);
+        }
+
+        [Fact]
+        public void TheCoefficientGridKeepsItsRowsAfterAHeaderClickAndSavesAgainAfterAFailedSave()
+        {
+            _server.SignIn();
+            var formulas = new List<ScoreFormula>
+            {
+                new ScoreFormula(100, "Puan (8. Sınıf)", 8) { Coefficients = { new LessonCoefficient("Türkçe", 4) } },
+                new ScoreFormula(100, "Puan (7. Sınıf)", 7) { Coefficients = { new LessonCoefficient("Türkçe", 3) } }
+            };
+            var exam = Create("KATSAYI " + Guid.NewGuid().ToString("N").Substring(0, 8), false, Key('A', "ABCD", formulas));
+
+            using (StandInServer.CloseMessageBoxes(new List<string>()))
+            using (var form = new frmExamCoef(exam))
+            {
+                form.LoadScoreFormulas();
+                form.Show();
+                var grid = (DataGridView)form.Controls.Find("dgvCoefficient", true).Single();
+                var save = (Button)form.Controls.Find("btnSave", true).Single();
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                grid[1, 1].Value = 5f;
+
+                // The first save fails in the service call, the second saves.
+                var user = Context.User;
+                Context.Set((UserModel)null);
+                save.PerformClick();
+                Context.Set(user);
+                save.PerformClick();
+            }
+
+            var saved = Singleton<OpticalFormService>.Instance.GetAnswerKeyOpticalForms(exam.Id).Single().ScoreFormulas;
+            Assert.Equal(new[] { "Puan (8. Sınıf) 4", "Puan (7. Sınıf) 5" }, saved.Select(f => $"{f.ScoreName} {f.Coefficients.Single().Coefficient}"));
             Exams.Delete(exam.Id, false);
         }
 

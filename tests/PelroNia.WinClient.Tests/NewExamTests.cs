@@ -51,6 +51,19 @@ namespace PelroNia.WinClient.Tests
                 Assert.All(keys, k => Assert.Equal("Türkçe", k.Sections.Single().LessonName));
                 Assert.Equal('B', keys[1].Sections.Single().Answers.Single().Answer);
                 Assert.Equal(new[] { "Puan (5. Sınıf)", "Puan (6. Sınıf)", "Puan (7. Sınıf)", "Puan (8. Sınıf)" }, keys[0].ScoreFormulas.Select(f => f.ScoreName));
+
+                // The answer box of a section lets Backspace and Delete through, so a typed answer can be corrected.
+                using (var answerForm = new frmAnswerForm(buttons[0], (AnswerFormFormat)Control<ComboBox>("cmbAnswerKeyEntryType").SelectedItem, ExamBookletType.All[1],
+                    (OpticalFormTypeModel)Control<ComboBox>("cbFormTypes").SelectedItem))
+                {
+                    var presses = new[] { new KeyEventArgs(Keys.Back), new KeyEventArgs(Keys.Delete) };
+                    foreach (var press in presses)
+                    {
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(answerForm.Controls.Find("txtAnswers", true).Single(), new object[] { press });
+                    }
+
+                    Assert.All(presses, press => Assert.False(press.SuppressKeyPress));
+                }
             }
         }
     }

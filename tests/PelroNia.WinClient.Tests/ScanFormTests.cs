@@ -60,8 +60,16 @@ namespace PelroNia.WinClient.Tests
             using (var form = new frmFileScan())
             {
                 var grdForms = Find<DataGridView>(form, "grdForms");
-                Start(form, exam, () => typeof(frmFileScan).GetField("_files", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, files),
-                    () => grdForms.Rows.Count == 3);
+                Action setFiles = () => typeof(frmFileScan).GetField("_files", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, files);
+                // Başla with the exam's name erased warns and leaves the choice open.
+                form.Show();
+                setFiles();
+                // As erasing the name with the keyboard does under Mono: no selection, and no SelectedIndexChanged.
+                typeof(ComboBox).GetField("selected_index", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Find<ComboBox>(form, "cbExam"), -1);
+                Answering(DialogResult.OK, () => Find<Button>(form, "btnStart").PerformClick());
+                Assert.True(Find<ComboBox>(form, "cbExam").Enabled);
+
+                Start(form, exam, setFiles, () => grdForms.Rows.Count == 3);
                 Assert.Equal(new[] { "1004 Yeni Öğrenci 96", "1002 Ayşe Demir 41.67", "1001 Ali Yılmaz 100" }, Rows(grdForms));
 
                 // The last form read is shown; its wrong first answer is corrected.
@@ -72,28 +80,40 @@ namespace PelroNia.WinClient.Tests
                 Assert.True(grdResult.EndEdit());
                 WaitFor(() => (int)grdResult[1, 0].Value == 23);
                 Assert.Equal(23, grdResult[1, 0].Value);
+                // A cleared answer is a blank: the second wrong answer becomes empty.
+                grdResult.CurrentCell = grdResult[7, 0];
+                grdResult.BeginEdit(true);
+                grdResult.EditingControl.Text = string.Empty;
+                Assert.True(grdResult.EndEdit());
+                WaitFor(() => (int)grdResult[3, 0].Value == 1);
+                Assert.Equal(new object[] { 23, 1, 1 }, new[] { grdResult[1, 0].Value, grdResult[2, 0].Value, grdResult[3, 0].Value });
 
+                // A click on the Sil header (row -1, as .NET raises it) deletes nothing.
+                Answering(DialogResult.Yes, () => typeof(ScanFormBase).GetMethod("GrdFormsOnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { grdForms, new DataGridViewCellEventArgs(grdForms.Columns["Delete"].Index, -1) }));
+                Assert.Equal(3, grdForms.Rows.Count);
                 Answering(DialogResult.Yes, () => ClickCell(grdForms, "Delete", 1));
                 Answering(DialogResult.OK, () => Find<Button>(form, "btnFinish").PerformClick());
             }
 
             var stored = Forms.GetStudentOpticalFormsByExamId(exam.Id);
-            Assert.Equal(new[] { "1001 100", "1004 97.33" }, stored.Select(f => $"{f.StudentNumber} {Net(f.Net)}").OrderBy(f => f));
+            Assert.Equal(new[] { "1001 100", "1004 97.67" }, stored.Select(f => $"{f.StudentNumber} {Net(f.Net)}").OrderBy(f => f));
             Assert.Equal(new[] { 1, 2 }, stored.OrderByDescending(f => f.Net).Select(f => f.GetGeneralOrder()));
+            // A later form of another student with the number 1004, listed first: its own row is the one deleted.
+            Forms.Save(new List<StudentOpticalForm> { new StudentOpticalForm('A') { ExamId = exam.Id, StudentNumber = 1004, StudentFirstName = "Eski", StudentLastName = "Form", CreateDateTimeUtc = DateTime.UtcNow.AddDays(1) } });
 
             using (var form = new frmFileScan())
             {
                 form.Show();
                 Select(form, exam);
                 var grdForms = Find<DataGridView>(form, "grdForms");
-                Assert.Equal(2, grdForms.Rows.Count);
+                Assert.Equal("1004 Eski Form 0", Rows(grdForms).First());
                 Answering(DialogResult.Yes, () => ClickCell(grdForms, "Delete", 0));
-                Assert.Equal(1, grdForms.Rows.Count);
+                Assert.Equal(new[] { "1004 Yeni Öğrenci 97.67", "1001 Ali Yılmaz 100" }, Rows(grdForms));
                 form.Close();
             }
 
-            WaitFor(() => Forms.GetStudentOpticalFormsByExamId(exam.Id).Count == 1);
-            Assert.Single(Forms.GetStudentOpticalFormsByExamId(exam.Id));
+            Assert.Equal(2, Forms.GetStudentOpticalFormsByExamId(exam.Id).Count);
         }
 
         [Fact]

@@ -58,7 +58,13 @@ namespace PelroNia.WinClient.Forms.Coefficients
                 .Distinct()
                 .ToList();
             
-            gbButtons.InvokeIfRequired(c => { c.Controls.Clear(); });
+            gbButtons.InvokeIfRequired(c =>
+            {
+                // Clear does not dispose the removed buttons, nor the fonts they were given.
+                var oldButtons = c.Controls.Cast<Control>().ToList();
+                c.Controls.Clear();
+                oldButtons.ForEach(b => { b.Dispose(); b.Font.Dispose(); });
+            });
 
             // Buttons are 250 wide with a 50 gap, so x runs 15, 315, 615 and so on.
             var x = 15;
@@ -227,7 +233,7 @@ namespace PelroNia.WinClient.Forms.Coefficients
 
         private void CoefColumn_KeyPress(object sender, KeyPressEventArgs e)
         {
-            var separator = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+            var separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             if (!char.IsControl(e.KeyChar) && !(char.IsDigit(e.KeyChar) | (e.KeyChar == separator)))
             {
                 e.Handled = true;

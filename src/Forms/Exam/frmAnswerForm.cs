@@ -506,9 +506,11 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             var key = ((char)e.KeyValue).ToString().ToUpper();
 
-            // Space is allowed so a question can be left blank. Pasted text passes per-character
-            // checking; only its length is limited.
-            if (OpticalFormType.ValidOptions.Contains(key) || (e.KeyCode == Keys.V && e.Control == true) || e.KeyCode == Keys.Space)
+            // Space is allowed so a question can be left blank, Backspace and Delete so a typed
+            // answer can be corrected. Pasted text passes per-character checking; only its length
+            // is limited.
+            if (OpticalFormType.ValidOptions.Contains(key) || (e.KeyCode == Keys.V && e.Control == true) || e.KeyCode == Keys.Space
+                || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
                 e.SuppressKeyPress = false;
             }

@@ -51,9 +51,9 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             try
             {
-                // Clearing is safe because _formulaList is a ToList copy, and the lookups below
-                // still read the first answer key's own list.
-                _formulaList.Clear();
+                // A new list, since a failed save has already given _formulaList to the answer keys,
+                // and the lookups below still read the first answer key's own list.
+                _formulaList = new List<ScoreFormula>();
                 foreach (DataGridViewRow row in dgvCoefficient.Rows)
                 {
                     var scoreName = row.Cells["ScoreName"].Value as string;
@@ -119,7 +119,8 @@ namespace PelroNia.WinClient.Forms.Exam
                 DataPropertyName = "ScoreName",
                 HeaderText = string.Empty,
                 Name = "ScoreName",
-                ReadOnly = true
+                ReadOnly = true,
+                SortMode = DataGridViewColumnSortMode.NotSortable
             };
 
             dgvCoefficient.Columns.Add(firstColumn);
@@ -130,7 +131,8 @@ namespace PelroNia.WinClient.Forms.Exam
                 {
                     DataPropertyName = lesson,
                     HeaderText = lesson,
-                    Name = lesson
+                    Name = lesson,
+                    SortMode = DataGridViewColumnSortMode.NotSortable
                 };
                 dgvCoefficient.Columns.Add(textBoxColumn);
             }
@@ -139,7 +141,8 @@ namespace PelroNia.WinClient.Forms.Exam
             {
                 DataPropertyName = "BasePoint",
                 HeaderText = "Taban Puan",
-                Name = "BasePoint"
+                Name = "BasePoint",
+                SortMode = DataGridViewColumnSortMode.NotSortable
             };
 
             dgvCoefficient.Columns.Add(lastColumn);
@@ -160,7 +163,7 @@ namespace PelroNia.WinClient.Forms.Exam
             for (var i = 1; i < row.Cells.Count - 1; i++)
             {
                 // Row index maps to _formulaList position because the table was built from this
-                // list in the same order.
+                // list in the same order, and the columns are not sortable.
                 var coef = _formulaList.ElementAt(row.Index);
 
                 var cell = row.Cells[i];
@@ -190,7 +193,7 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             // Only digits, control keys and one current-culture separator get through, so
             // Convert.ToSingle on save parses with the same culture.
-            var commaSeperator = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+            var commaSeperator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             if (!char.IsControl(e.KeyChar)
                 && !(char.IsDigit(e.KeyChar) | e.KeyChar == commaSeperator))
             {

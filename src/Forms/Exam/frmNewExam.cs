@@ -273,7 +273,7 @@ namespace PelroNia.WinClient.Forms.Exam
                     PictureBox boxForm = new PictureBox();
                     boxForm.Size = new Size(size.Width, size.Height - 20);
                     boxForm.Dock = DockStyle.Fill;
-                    boxForm.Image = Image.FromFile(def.Path).CropInHalf().Resize(boxForm.Size);
+                    boxForm.Image = GetImage(def.Path).CropInHalf().Resize(boxForm.Size);
 
                     tabCoordinate.Controls.Add(boxForm);
 
@@ -580,10 +580,12 @@ namespace PelroNia.WinClient.Forms.Exam
 
         private void btnCam_Click(object sender, EventArgs e)
         {
-            var scanForm = new frmScan(FormType, ExamBookletType);
-            if (scanForm.ShowDialog() != DialogResult.OK) return;
+            using (var scanForm = new frmScan(FormType, ExamBookletType))
+            {
+                if (scanForm.ShowDialog() != DialogResult.OK) return;
 
-            SetButtonAnswers(scanForm.FormPart, scanForm.Booklet, scanForm.Answers);
+                SetButtonAnswers(scanForm.FormPart, scanForm.Booklet, scanForm.Answers);
+            }
         }
 
         private void frmNewExam_Load(object sender, EventArgs e)

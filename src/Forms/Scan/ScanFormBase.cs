@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Media;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Serilog;
 using PelroNia.Omr;
@@ -169,8 +168,9 @@ namespace PelroNia.WinClient.Forms.Scan
 				var answer = formSection?.Answers?.FirstOrDefault(a => a.QuestionNo == questionNo);
 				if (answer != null)
 				{
-					// Only the first character of the typed text is taken as the answer.
-					answer.Answer = e.FormattedValue.ToString().First();
+					// Only the first character of the typed text is taken as the answer; a cleared cell is
+					// a blank, which counts as empty.
+					answer.Answer = e.FormattedValue.ToString().DefaultIfEmpty(' ').First();
 					// The correct answer is re-applied so the answer's result is recomputed
 					// against the edited mark.
 					answer.SetCorrectAnswer(new AnswerKeyQuestionAnswer(answer.QuestionNo, answer.CorrectAnswer) { SubjectId = answer.SubjectId, SubjectName = answer.SubjectName });
@@ -188,7 +188,8 @@ namespace PelroNia.WinClient.Forms.Scan
 
 		private void GrdFormsOnCellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex != grdForms.Columns["Delete"].Index)
+			// A header click (row -1) deletes nothing.
+			if (e.RowIndex < 0 || e.ColumnIndex != grdForms.Columns["Delete"].Index)
 			{
 				return;
 			}
@@ -200,15 +201,20 @@ namespace PelroNia.WinClient.Forms.Scan
 				if (grdForms.Rows[e.RowIndex].Cells["Id"].Value.GetType() != typeof(DBNull))
 				{
 					var opticalFormId = (string)grdForms.Rows[e.RowIndex].Cells["Id"].Value;
-					// The delete runs in the background and is not awaited. The row is removed
-					// locally regardless of its outcome.
-					Task.Run(() => Singleton<OpticalFormService>.Instance.Delete(opticalFormId));
+					// The row is removed locally only once the stored form is deleted.
+					var result = Singleton<OpticalFormService>.Instance.Delete(opticalFormId);
+					if (!result.IsSuccess)
+					{
+						MB.Show(result);
+						return;
+					}
 				}
-				var studentNumber = (int)grdForms.Rows[e.RowIndex].Cells["Ogrenci No"].Value;
-				// Only the first form with this student number is removed.
+				// Sira numbers the forms in the order BindFroms lists them, so it names the clicked
+				// row's form even when two forms share a student number.
+				var form = _studentOpticalForms.OrderByDescending(s => s.CreateDateTimeUtc).ElementAt((int)grdForms.Rows[e.RowIndex].Cells["Sira"].Value - 1);
 				for (int i = 0; i < _studentOpticalForms.Count; i++)
 				{
-					if (_studentOpticalForms[i].StudentNumber == studentNumber)
+					if (_studentOpticalForms[i] == form)
 					{
 						_studentOpticalForms.RemoveAt(i);
 						BindFroms();
@@ -397,7 +403,7 @@ namespace PelroNia.WinClient.Forms.Scan
 				row[1] = section.CorrectCount;
 				row[2] = section.WrongCount;
 				row[3] = section.EmptyCount;
-				row[4] = section.Net.ToString("#.##");
+				row[4] = section.Net.ToString("0.##");
 				row[5] = section.SuccessPercent;
 
 				// Answer cells start after the six summary columns.
@@ -607,7 +613,7 @@ namespace PelroNia.WinClient.Forms.Scan
 			lblSuccessCount.InvokeIfRequired(c => c.Text = latestForm.CorrectCount.ToString());
 			lblFailCount.InvokeIfRequired(c => c.Text = latestForm.WrongCount.ToString());
 			lblEmptyCount.InvokeIfRequired(c => c.Text = latestForm.EmptyCount.ToString());
-			lblNetCount.InvokeIfRequired(c => c.Text = latestForm.Net.ToString("#.##"));
+			lblNetCount.InvokeIfRequired(c => c.Text = latestForm.Net.ToString("0.##"));
 			lblSuccessPercentage.InvokeIfRequired(c => c.Text = latestForm.SuccessPercent.ToString("#.#"));
 			lblScore.InvokeIfRequired(c => c.Text = latestForm.Score.ToString("#.##"));
 		}
@@ -660,7 +666,9 @@ namespace PelroNia.WinClient.Forms.Scan
 
 		private void btnStart_Click(object sender, EventArgs e)
 		{
+			// The exam is taken as the box shows it, since erasing its text changes no selection.
 			// A derived class can veto starting, in which case the exam choice stays editable.
+			_exam = cbExam.SelectedItem as ExamModel;
 			if (!OnStartScanning())
 			{
 				return;
