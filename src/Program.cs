@@ -98,6 +98,8 @@ namespace PelroNia.WinClient
             // The exception object is logged as serialized JSON, not through Serilog's exception
             // handling.
             Log.Error(JsonConvert.SerializeObject(e.ExceptionObject), "CurrentDomain_UnhandledException");
+            // The process ends after this, so the queued events are sent now.
+            Log.CloseAndFlush();
         }
 
         private static void Application_ThreadException(object sender,
@@ -110,6 +112,7 @@ namespace PelroNia.WinClient
         {
             _updateUserTimer.Stop();
             _updateUserTimer.Dispose();
+            Log.CloseAndFlush();
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace PelroNia.WinClient.Controls
 
         public static CheckBoxState SetMixed(this CheckBoxState state, bool value)
         {
-            return SetQuotient(state, value, 2, 2);
+            return SetQuotient(state, value, 2, 0);
         }
 
         /// <summary>

@@ -185,8 +185,8 @@ namespace PelroNia.WinClient.Controls
             if (checkBox == null)
                 return;
 
-            // Toggle header check box
-            int rowsCount = DataGridView.Rows.Cast<DataGridViewRow>().Count(row => (bool)row.Cells[ColumnIndex].Value);
+            // Toggle header check box; a cell with no value yet counts as unticked
+            int rowsCount = DataGridView.Rows.Cast<DataGridViewRow>().Count(row => Equals(row.Cells[ColumnIndex].Value, true));
 
             // Set header checkbox value
             if (rowsCount == 0)

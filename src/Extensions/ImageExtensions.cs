@@ -16,10 +16,12 @@ namespace PelroNia.WinClient.Extensions
         {
             // The copy is taken before disposal, so the caller's image is unusable after this call
             // and must not be reused.
-            Bitmap bits = new Bitmap(image);
-            image.Dispose();
-            // Throws if the rectangle reaches outside the bitmap.
-            return bits.Clone(rectangle, bits.PixelFormat);
+            using (Bitmap bits = new Bitmap(image))
+            {
+                image.Dispose();
+                // Throws if the rectangle reaches outside the bitmap.
+                return bits.Clone(rectangle, bits.PixelFormat);
+            }
         }
 
         public static Image Resize(this Image image, Size size)

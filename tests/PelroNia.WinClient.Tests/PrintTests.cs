@@ -79,7 +79,7 @@ namespace PelroNia.WinClient.Tests
         }
 
         [Fact]
-        public void AClassWithNoStudentsIsWarnedAndNothingIsPrinted()
+        public void AClassWithNoStudentsOrNoCountOfEmptyFormsIsWarnedAndNothingIsPrinted()
         {
             _server.SignInAsNewSchool();
             StandInServer.NewClassroom(11, "C");
@@ -88,9 +88,11 @@ namespace PelroNia.WinClient.Tests
             {
                 File.Delete(Path.Combine("output", "11C_1.pdf"));
                 Assert.Empty(PrintFilled(new[] { "FrmTest" }, "11/C", "11C_1.pdf"));
+                Assert.Equal("Seçilen sınıfta form basılacak öğrenci bulunamadı.", warnings.Last());
+                Assert.Empty(PrintToPdf(new[] { "FrmTest" }, form => form.txtStudentCount.Text = "", "11C_1.pdf"));
             }
 
-            Assert.Equal("Seçilen sınıfta form basılacak öğrenci bulunamadı.", warnings.Last());
+            Assert.Equal("Öğrenci sayısı alanına bir sayı giriniz.", warnings.Last());
         }
 
         [Fact]

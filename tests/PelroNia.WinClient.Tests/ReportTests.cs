@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
 using PelroNia.Optic.Score;
@@ -128,6 +130,8 @@ namespace PelroNia.WinClient.Tests
             var forms = Order.Score.Apply(Forms.GetStudentOpticalFormsByExamId(exam.Id)).ToList();
 
             var resultList = new ResultListModel(forms, Order.Score, exam, "Hepsi", new List<string>());
+            var emptyList = new ResultListModel(new List<StudentOpticalForm>(), Order.Score, exam, "8/C", new List<string>());
+            Assert.Equal(new object[] { "Puan", 0f }, new object[] { emptyList.ScoreNames.Single(), emptyList.AverageList.Total.Net });
             dynamic second = resultList.List[1];
             Assert.Equal(new object[] { 2, 120f, 1, 2 }, new object[] { (int)second.rowOrder, (float)second.scores[0], (int)second.classroomOrder, (int)second.schoolOrder });
             var turkish = resultList.AverageList.Sections.First();
@@ -145,7 +149,10 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal(new object[] { "D", 1, 1, 1 }, new object[] { lastTurkish.CorrectAnswer, lastTurkish.CorrectCount, lastTurkish.WrongCount, lastTurkish.EmptyCount });
             Assert.Equal(new object[] { 2, 5f, 63 }, new object[] { analysis.Students[1].RowNo, analysis.Students[1].NetCount, analysis.Students[1].SuccessPercent });
 
-            var studentAnalysis = new StudentQuestionAnalysisReportModel(forms, "Hepsi", "Tümü").Sections.Last();
+            var studentAnalysisModel = new StudentQuestionAnalysisReportModel(forms, "Hepsi", "Tümü");
+            // Each lesson numbers its students from 1.
+            Assert.All(studentAnalysisModel.Sections, s => Assert.Equal(new[] { 1, 2, 3 }, s.StudentResults.Select(r => r.RowNo)));
+            var studentAnalysis = studentAnalysisModel.Sections.Last();
             Assert.Equal(new object[] { 3f, 66.667f }, new object[] { studentAnalysis.Net, (float)Math.Round(studentAnalysis.Answers.ElementAt(2).SuccessPercent, 3) });
 
             Assert.Equal("DCBA", string.Concat(new AnswerKeyReportModel(Forms.GetAnswerKeyOpticalForms(exam.Id)).Forms[0].Sections[1].Answers.Select(a => a.Answer)));
@@ -177,6 +184,24 @@ namespace PelroNia.WinClient.Tests
             Assert.Equal(new[] { 6f, 4f }, new[] { statistics.TotalAverages.ClassroomNets[1], statistics.TotalAverages.ClassroomNets[2] });
             var averages = new AverageList(result.Forms, new[] { "Türkçe" });
             Assert.Equal(new object[] { "Matematik", 2f }, new object[] { averages.Sections.Single().LessonName, averages.SecondarySections.Single().Net });
+
+            // On the Raporlar page, a report after the join without the TYT exam takes the AYT exam's own statistics.
+            using (var host = new Form())
+            {
+                var report = new ucReport();
+                host.Controls.Add(report);
+                host.Show();
+                T Member<T>(string name) => (T)typeof(ucReport).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+                float ClassroomNet() => Member<ExamStatistics>("_examStatistics").TotalAverages.ClassroomNets[1];
+                void Filter() => typeof(ucReport).GetMethod("GetFilteredForms", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+                Member<ComboBox>("cbExam").SelectedValue = ayt.Id;
+                Member<ComboBox>("cbTytExam").SelectedValue = tyt.Id;
+                Filter();
+                Assert.Equal(6f, ClassroomNet());
+                Member<ComboBox>("cbTytExam").SelectedValue = 0;
+                Filter();
+                Assert.Equal(2f, ClassroomNet());
+            }
         }
 
         [Fact]

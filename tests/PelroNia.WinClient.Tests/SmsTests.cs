@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
+using PelroNia.WinClient.Controls;
 using PelroNia.WinClient.Forms.Sms;
 using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
@@ -95,6 +96,25 @@ namespace PelroNia.WinClient.Tests
             var refused = Singleton<SmsService>.Instance.SendSms(new SendSmsCommand { Messages = Enumerable.Repeat(message, balance / 2) });
             Assert.Equal((false, "InsufficientSmsBalance"), (refused.IsSuccess, refused.Message));
             Assert.Equal(balance - 2, Singleton<UserService>.Instance.GetCurrentUserInfo().SmsBalance);
+        }
+
+        [Fact]
+        public void TheSelectHeaderOfAContactGridCountsARowNotTickedYetAsUnticked()
+        {
+            using (var form = new Form())
+            {
+                var header = new DatagridViewCheckBoxHeaderCell();
+                var grid = new DataGridView { Dock = DockStyle.Fill };
+                grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderCell = header });
+                grid.Rows.Add(2);
+                form.Controls.Add(grid);
+                form.Show();
+                // Painted, the header follows the grid's values.
+                grid.Refresh();
+
+                grid[0, 0].Value = true;
+                Assert.True(header.CheckBoxState.IsExactMixed());
+            }
         }
 
         [Fact]

@@ -159,6 +159,13 @@ namespace PelroNia.WinClient.Forms.OpticalForms
                 comboBox1.BackColor = System.Drawing.SystemColors.Info;
                 error = true;
             }
+            if (!chFilled.Checked && !int.TryParse(txtStudentCount.Text, out _))
+            {
+                MessageBox.Show("Öğrenci sayısı alanına bir sayı giriniz.", "UYARI",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                txtStudentCount.BackColor = System.Drawing.SystemColors.Info;
+                error = true;
+            }
             // students stays null only when no class is selected. A class with no students gives
             // an empty list, which btnPrint_Click catches.
             if (students == null && chFilled.Checked)
@@ -234,7 +241,7 @@ namespace PelroNia.WinClient.Forms.OpticalForms
             if (selectedClass == null)
             {
                 return string.Format("{0}_{1}.pdf",
-                    _formDefs.ElementAt(_index).Name,
+                    ((OpticalFormDefinition)cbForms.CheckedItems[index]).Name,
                     index + 1);
             }
 
@@ -299,8 +306,8 @@ namespace PelroNia.WinClient.Forms.OpticalForms
                 }
                 else
                 {
-                    // Blank sheets are printed in the quantity typed here, which must parse as a
-                    // whole number.
+                    // Blank sheets are printed in the quantity typed here, which FormHasError has
+                    // checked to be a whole number.
                     printer.PrintEmpty(int.Parse(txtStudentCount.Text));
                 }
 
@@ -422,6 +429,12 @@ namespace PelroNia.WinClient.Forms.OpticalForms
             AsyncCompletedEventArgs e)
         {
             _progressSceen.InvokeIfRequired(c => c.Close());
+
+            // A failed download is reported, as the form picture it was to write is missing.
+            if (e.Error != null)
+            {
+                MB.Error(e.Error);
+            }
         }
 
         private void cbPdf_CheckedChanged(object sender, EventArgs e)

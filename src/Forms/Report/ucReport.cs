@@ -111,6 +111,7 @@ namespace PelroNia.WinClient.Forms.Report
         }
 
         private ExamStatistics _examStatistics;
+        private ExamStatistics _singleExamStatistics;
         private List<StudentOpticalForm> _opticalForms;
         private List<SchoolResultModel> _schoolResults;
         private IEnumerable<string> _secondaryLessons;
@@ -286,7 +287,7 @@ namespace PelroNia.WinClient.Forms.Report
             },
             () =>
             {
-                _examStatistics = Singleton<ExamStatisticsService>.Instance.Get(examId);
+                _examStatistics = _singleExamStatistics = Singleton<ExamStatisticsService>.Instance.Get(examId);
             });
 
             // Marshalled because FetchForms runs inside the splash action.
@@ -352,13 +353,13 @@ namespace PelroNia.WinClient.Forms.Report
 
             var forms = _opticalForms;
 
-            // Reset on every call so lessons from an earlier AYT+TYT join do not reach a report
-            // built without one.
+            // Reset on every call so lessons and statistics from an earlier AYT+TYT join do not
+            // reach a report built without one.
             _secondaryLessons = new List<string>();
+            _examStatistics = _singleExamStatistics;
 
             // Joins the AYT exam with the chosen TYT exam. Both the form set and _examStatistics
-            // are replaced by the joined results. The field keeps the joined statistics until
-            // FetchForms runs again.
+            // are replaced by the joined results.
             if (Exam.AytExam && secondaryExamId != 0)
             {
                 var primaryExamId = Convert.ToInt32(cbExam.SelectedValue);

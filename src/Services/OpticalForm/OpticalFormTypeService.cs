@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using PelroNia.WinClient.Extensions;
 using PelroNia.WinClient.Infrastructure;
 
@@ -36,9 +37,9 @@ namespace PelroNia.WinClient.Services.OpticalForm
             return _list;
         }
         
-        public void DownloadFile(string path)
+        public Task DownloadFile(string path)
         {
-            _client.DownloadAsync(path);
+            return _client.DownloadAsync(path);
         }
     }
     

@@ -41,7 +41,7 @@ namespace PelroNia.WinClient.Services.Sms
             new SmsVariable("{DOĞRU}",     "Toplam dogru sayisi"       , x=>x.CorrectCount.ToString()),
 
             new SmsVariable("{BASARI}",    "Basari yuzdesi"            , x=>x.SuccessPercent.ToString("#0.#")),
-            new SmsVariable("{PUAN}",    "Ogrencinin Sinavdaki Puani"  , x=>x.Score.ToString("#.#")),
+            new SmsVariable("{PUAN}",    "Ogrencinin Sinavdaki Puani"  , x=>x.Score.ToString("#0.#")),
             new SmsVariable("{SIRA}",      "Ogrenci basari siralamasi" , x=>x.GetGeneralOrder().ToString()),
 
             new SmsVariable("{SÖZ}",     "AYT Sozel Puani"                 , x=>x.Scores.GetValueOrDefault("AYT-SÖZ").ToString("#.##")),

@@ -56,9 +56,9 @@ namespace PelroNia.WinClient.Services.User
         public Result ChangePassword(ChangeCustomerPasswordModel model)
         {
             // The password change goes to the identity server, not through the web API client.
-            var httpClient = new HttpClient { BaseAddress = new Uri(Env.Current.IdentityServerUrl) };
+            using var httpClient = new HttpClient { BaseAddress = new Uri(Env.Current.IdentityServerUrl) };
             httpClient.SetBearerToken(Context.AccessToken);
-            var httpResponseMessage = httpClient.PostAsync("/api/v1/users/change-password", model.ToJsonContent()).GetAwaiter().GetResult();
+            using var httpResponseMessage = httpClient.PostAsync("/api/v1/users/change-password", model.ToJsonContent()).GetAwaiter().GetResult();
             var result = httpResponseMessage.ToResult();
             if (result.IsSuccess)
             {

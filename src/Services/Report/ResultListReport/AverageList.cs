@@ -22,12 +22,13 @@ namespace PelroNia.WinClient.Services.Report.ResultListReport
                     g.Average(s => s.Net), g.Average(s => s.EmptyCount), g.Average(s => s.QuestionCount)))
                 .ToList();
 
-            Total = Average("Toplam", forms.Average(f => f.CorrectCount), forms.Average(f => f.WrongCount),
+            // With no forms every average is 0.
+            Total = !forms.Any() ? Average("Toplam", 0, 0, 0, 0, 0) : Average("Toplam", forms.Average(f => f.CorrectCount), forms.Average(f => f.WrongCount),
                 forms.Average(f => f.Net), forms.Average(f => f.EmptyCount), forms.Average(f => f.QuestionCount));
 
             // A student without the lesson counts as 0, as in the rows.
             SecondarySections = secondaryLessons
-                .Select(l => new SecondarySection(l, forms.Average(f => f.Sections.FirstOrDefault(s => s.LessonName == l)?.Net ?? 0)))
+                .Select(l => new SecondarySection(l, forms.Select(f => f.Sections.FirstOrDefault(s => s.LessonName == l)?.Net ?? 0).DefaultIfEmpty().Average()))
                 .ToList();
         }
 

@@ -72,9 +72,9 @@ namespace PelroNia.WinClient.Services.Report.ResultListReport
             SecondaryLessons = secondaryLessons;
             ScoreNames = list.FirstOrDefault()?.Scores.Keys;
 
-            // With one or no named score, the report shows a single "Puan" column, matching the
-            // one-value scores array.
-            if (ScoreNames.Count() <= 1)
+            // With one or no named score, or no forms, the report shows a single "Puan" column,
+            // matching the one-value scores array.
+            if (ScoreNames == null || ScoreNames.Count() <= 1)
             {
                 ScoreNames = new[] { "Puan" };
             }

@@ -38,11 +38,11 @@ namespace PelroNia.WinClient.Services.Report.SchoolExamReports
                 value.districtAverageNetAverage = result.Sections.Average(s => s.DistrictAverageNet);
                 value.cityAverageNetAverage = result.Sections.Average(s => s.CityAverageNet);
                 value.generalAverageNetAverage = result.Sections.Average(s => s.GeneralAverageNet);
-                // The cast truncates the mean order, e.g. orders 2 and 3 average 2.5 and report as
-                // 2.
-                value.districtOrderAverage = (int)result.Sections.Average(s => s.DistrictOrder);
-                value.cityOrderAverage = (int)result.Sections.Average(s => s.CityOrder);
-                value.generalOrderAverage = (int)result.Sections.Average(s => s.GeneralOrder);
+                // The mean order is rounded to the nearest whole order, e.g. orders 2, 3 and 3
+                // average 2.67 and report as 3.
+                value.districtOrderAverage = (int)Math.Round(result.Sections.Average(s => s.DistrictOrder));
+                value.cityOrderAverage = (int)Math.Round(result.Sections.Average(s => s.CityOrder));
+                value.generalOrderAverage = (int)Math.Round(result.Sections.Average(s => s.GeneralOrder));
 
                 value.totalAttendedSchoolInDistrict = schoolResults.Count(s => s.DistrictId == result.DistrictId);
                 value.totalAttendedSchoolInCity = schoolResults.Count(s => s.CityId == result.CityId);

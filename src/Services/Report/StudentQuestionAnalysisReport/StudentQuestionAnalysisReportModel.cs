@@ -17,9 +17,6 @@ namespace PelroNia.WinClient.Services.Report.StudentQuestionAnalysisReport
             Classroom = classroom;
             Booklet = booklet;
 
-            // A single counter is shared by all sections, and it advances each time student
-            // results are enumerated.
-            var rowNo = 1;
             // Sections are grouped by lesson name, and each group averages that lesson's counts,
             // net and success across the forms.
             Sections = forms.SelectMany(f => f.Sections).GroupBy(s => s.LessonName, s => s,
@@ -38,7 +35,7 @@ namespace PelroNia.WinClient.Services.Report.StudentQuestionAnalysisReport
                         EmptyCount = sections.SelectMany(s => s.Answers).Count(ax => ax.QuestionNo == a.QuestionNo && ax.Result == Optic.Answer.QuestionAnswerResult.NotIcaretedCorrectly),
                         WrongCount = sections.SelectMany(s => s.Answers).Count(ax => ax.QuestionNo == a.QuestionNo && ax.Result == Optic.Answer.QuestionAnswerResult.Wrong)
                     }),
-                    StudentResults = forms.Select(f => new StudentResult(f, name) { RowNo = rowNo++ })
+                    StudentResults = forms.Select((f, i) => new StudentResult(f, name) { RowNo = i + 1 })
                 });
         }
 
