@@ -614,8 +614,8 @@ namespace PelroNia.WinClient.Forms.Scan
 			lblFailCount.InvokeIfRequired(c => c.Text = latestForm.WrongCount.ToString());
 			lblEmptyCount.InvokeIfRequired(c => c.Text = latestForm.EmptyCount.ToString());
 			lblNetCount.InvokeIfRequired(c => c.Text = latestForm.Net.ToString("0.##"));
-			lblSuccessPercentage.InvokeIfRequired(c => c.Text = latestForm.SuccessPercent.ToString("#.#"));
-			lblScore.InvokeIfRequired(c => c.Text = latestForm.Score.ToString("#.##"));
+			lblSuccessPercentage.InvokeIfRequired(c => c.Text = latestForm.SuccessPercent.ToString("0.#"));
+			lblScore.InvokeIfRequired(c => c.Text = latestForm.Score.ToString("0.##"));
 		}
 
 		private void btnFinish_Click(object sender, EventArgs e)
