@@ -717,6 +717,12 @@ namespace PelroNia.WinClient.Forms.Exam
         {
             // Closing the dialog lets EnsureFileExists move on to the next file.
             _progressSceen.InvokeIfRequired(c => c.Close());
+
+            // A failed download is reported, as the form picture it was to write is missing.
+            if (e.Error != null)
+            {
+                MB.Error(e.Error);
+            }
         }
     }
 }
