@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using PelroNia.Optic.Answer;
 using PelroNia.Optic.Form;
@@ -26,9 +25,6 @@ namespace PelroNia.WinClient.Tests
         public void TheSaveBuildsAKeyPerBookletFromTheAnsweredSectionsWithTheFormulasOfTheExamType()
         {
             _server.SignIn();
-            // As on the program's UI thread: the form picture's download completes through the
-            // message loop of the dialog that waits for it, not before that dialog is shown.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var form = new frmNewExam())
             {
                 form.Initialize();

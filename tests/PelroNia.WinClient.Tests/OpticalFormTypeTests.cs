@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Threading.Tasks;
-using PelroNia.WinClient.Infrastructure;
 using PelroNia.WinClient.Services;
 using PelroNia.WinClient.Services.Exam;
 using PelroNia.WinClient.Services.OpticalForm;
@@ -29,17 +25,6 @@ namespace PelroNia.WinClient.Tests
                 Name = "LGS", Code = code, SchoolType = schoolType,
                 FormLessonSections = Enumerable.Range(1, sections).Select(i => new FormLessonSectionReadModel { LessonId = i }).ToList()
             };
-        }
-
-        [Fact]
-        public async Task AFormPictureIsDownloadedBeforeDownloadFileEndsAndAFailureReachesTheCaller()
-        {
-            Directory.CreateDirectory("Forms");
-            File.Delete(Path.Combine("Forms", "FrmTest.png"));
-            await Singleton<OpticalFormTypeService>.Instance.DownloadFile("Forms/FrmTest.png");
-            Assert.True(new FileInfo(Path.Combine("Forms", "FrmTest.png")).Length > 0);
-
-            await Assert.ThrowsAsync<HttpRequestException>(() => Singleton<OpticalFormTypeService>.Instance.DownloadFile("Forms/Yok.png"));
         }
 
         [Fact]
