@@ -107,10 +107,10 @@ namespace PelroNia.WinClient.Tests
                 form.Show();
                 // As the user does: sort by name, then clear Ece's number with the Delete key.
                 var grid = (DataGridView)form.Controls.Find("dgStudents", true).Single();
-                Call(form, "dgStudents_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(grid.Columns["cellName"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                StandInServer.Call(form, "dgStudents_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(grid.Columns["cellName"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 Assert.Equal(new[] { "Ada", "Can", "Ece", "Zeynep" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["cellName"].Value));
                 grid.CurrentCell = grid.Rows[2].Cells["cellStudentNumber"];
-                Call(form, "dgStudents_KeyUp", null, new KeyEventArgs(Keys.Delete));
+                StandInServer.Call(form, "dgStudents_KeyUp", null, new KeyEventArgs(Keys.Delete));
                 ((Button)form.Controls.Find("btnSave", true).Single()).PerformClick();
             }
 
@@ -199,11 +199,6 @@ namespace PelroNia.WinClient.Tests
             // page, is refused.
             Assert.Equal(2, boxes.Count);
             Assert.Equal("Hatalı giriş.Lütfen giriş bilgilerinizi kontrol ediniz", boxes[0]);
-        }
-
-        private static void Call(object owner, string name, params object[] args)
-        {
-            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
     }
 }

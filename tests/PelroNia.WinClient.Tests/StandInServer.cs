@@ -114,6 +114,14 @@ namespace PelroNia.WinClient.Tests
             return timer;
         }
 
+        /// <summary>
+        /// Calls a form's own handler, as the event it handles does.
+        /// </summary>
+        public static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
         public void Dispose()
         {
             _process.Kill();

@@ -120,8 +120,8 @@ namespace PelroNia.WinClient.Tests
             {
                 form.Show();
                 form.gvContact.Rows.Add(0, "5324445566", ContactType.Father.Id);
-                Call(form, "gvContact_CellClick", null, new DataGridViewCellEventArgs(form.gvContact.Columns["Delete"].Index, 0));
-                Call(form, "btnNew_Click", null, EventArgs.Empty);
+                StandInServer.Call(form, "gvContact_CellClick", null, new DataGridViewCellEventArgs(form.gvContact.Columns["Delete"].Index, 0));
+                StandInServer.Call(form, "btnNew_Click", null, EventArgs.Empty);
             }
 
             var student = Students.GetList().Single();
@@ -151,11 +151,6 @@ namespace PelroNia.WinClient.Tests
         private static Contact Phone(ContactType type, string phone)
         {
             return new Contact { Phone = phone, ContactType = type.Id, FirstName = "Ali", LastName = "Yılmaz", UseForSms = true };
-        }
-
-        private static void Call(object owner, string name, params object[] args)
-        {
-            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
         private static object Field(object owner, string name)
