@@ -111,7 +111,7 @@ namespace PelroNia.WinClient.Forms.Student
                 Singleton<StudentService>.Instance.BulkCreate(new BulkCreateStudentCommand(deleted.Select(s => new CreateStudentCommand
                 {
                     FirstName = s.FirstName, LastName = s.LastName, ClassroomId = s.ClassroomId, StudentNumber = s.StudentNumber,
-                    Notes = s.Notes, CitizenshipIdentity = s.CitizenshipIdentity, Contacts = s.Contacts, Source = "ESchool"
+                    Notes = s.Notes, CitizenshipIdentity = s.CitizenshipIdentity, Contacts = s.Contacts, Source = SourceTypes.ESchool
                 })));
 
             MB.Show(result);
@@ -184,7 +184,7 @@ namespace PelroNia.WinClient.Forms.Student
                         ClassroomId = classroomDictionary[classFullName],
                         StudentNumber = studentNumber,
                         Notes = (string) dgStudents.Rows[i].Cells["cellNote"].Value,
-                        Source = "ESchool",
+                        Source = SourceTypes.ESchool,
                         Contacts = contacts
                     });
                 }

@@ -173,7 +173,7 @@ namespace PelroNia.WinClient.Forms.Student
                             Notes = txtNote.Text.Trim(),
                             CitizenshipIdentity = txtCitizenshipIdentity.Text,
                             Contacts = list,
-                            Source = "Single"
+                            Source = SourceTypes.Single
                         };
 
                         // When the form was opened from the scan page, the save runs directly

@@ -79,7 +79,7 @@ namespace PelroNia.WinClient.Services.Migration
                             LastName = student.SurName,
                             Notes = student.Note,
                             StudentNumber = int.Parse(student.StudentNumber),
-                            Source = "Migration",
+                            Source = SourceTypes.Migration,
                             Contacts = contacts.Where(c => c.StudentNo == student.No).Select(c =>
                             {
                                 return new PelroNia.WinClient.Services.Student.Contact
