@@ -26,7 +26,7 @@ namespace PelroNia.WinClient.Forms.Classroom
         /// </summary>
         public bool FormHasError()
         {
-            var validator = false;
+            var hasError = false;
 
             if (cmbtxtOrderType.SelectedIndex == -1)
             {
@@ -34,7 +34,7 @@ namespace PelroNia.WinClient.Forms.Classroom
                     MessageBoxIcon.Warning);
                 cmbtxtDocumentType.BackColor = SystemColors.Window;
                 cmbtxtOrderType.BackColor = SystemColors.Info;
-                validator = true;
+                hasError = true;
             }
             else
             {
@@ -42,7 +42,7 @@ namespace PelroNia.WinClient.Forms.Classroom
                 cmbtxtOrderType.BackColor = SystemColors.Window;
             }
             
-            return validator;
+            return hasError;
         }
 
         private void frmStudentList_Load(object sender, EventArgs e)

@@ -42,11 +42,11 @@ public class FetchStudentESchoolAction : IESchoolAction
             _searching = false;
             return;
         }
-        var elementsByTagName = doc.GetElementById("dgListe");
+        var list = doc.GetElementById("dgListe");
 
-        if (elementsByTagName != null)
+        if (list != null)
         {
-            var elements = elementsByTagName.GetElementsByTagName("tr");
+            var elements = list.GetElementsByTagName("tr");
             foreach (HtmlElement element in elements)
             {
                 var student = ParseStudent(eschool, element);

@@ -44,8 +44,8 @@ namespace PelroNia.WinClient.Forms.Student
 
             DataGridViewComboBoxCellWithButtonColumn cmd = new DataGridViewComboBoxCellWithButtonColumn();
             // Choices are FullName strings, and the chosen string becomes PelroNiaClassName.
-            var allTOExam = Singleton<ClassroomService>.Instance.GetList().Select(c => c.FullName).OrderBy(c => c).ToList();
-            cmd.DataSource = allTOExam;
+            var classroomNames = Singleton<ClassroomService>.Instance.GetList().Select(c => c.FullName).OrderBy(c => c).ToList();
+            cmd.DataSource = classroomNames;
             cmd.HeaderText = "PelroNia Sınıf";
             cmd.Name = "pelroNiaClass";
             cmd.Width = 250;
