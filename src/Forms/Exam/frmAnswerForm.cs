@@ -96,7 +96,7 @@ namespace PelroNia.WinClient.Forms.Exam
                         dgvAnswerKey["SubjectId", answer.QuestionNo - 1].Value = answer.SubjectId;
                     }
 
-                    if (answer.QuestionAnswerCancelAction > 0)
+                    if (answer.QuestionAnswerCancelAction > PelroNia.Optic.Answer.QuestionAnswerCancelAction.None)
                     {
                         dgvAnswerKey["CancelAction", answer.QuestionNo - 1].Value
                             = (int)answer.QuestionAnswerCancelAction;

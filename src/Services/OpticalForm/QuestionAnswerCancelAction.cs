@@ -10,9 +10,9 @@ namespace PelroNia.WinClient.Services.OpticalForm
     {
         public static List<QuestionAnswerCancelAction> All { get; } = new List<QuestionAnswerCancelAction>
         {
-            new QuestionAnswerCancelAction(0, "Seçiniz"),
-            new QuestionAnswerCancelAction(1, "Doğru Kabul Et"),
-            new QuestionAnswerCancelAction(2, "Değerlendirme Dışı")
+            new QuestionAnswerCancelAction((int)PelroNia.Optic.Answer.QuestionAnswerCancelAction.None, "Seçiniz"),
+            new QuestionAnswerCancelAction((int)PelroNia.Optic.Answer.QuestionAnswerCancelAction.CountAsCorrect, "Doğru Kabul Et"),
+            new QuestionAnswerCancelAction((int)PelroNia.Optic.Answer.QuestionAnswerCancelAction.RemoveFromEvaluation, "Değerlendirme Dışı")
         };
 
         private QuestionAnswerCancelAction(int id, string name)
