@@ -35,17 +35,17 @@ namespace PelroNia.WinClient.Forms.Exam
             InitializeComponent();
             Icon = Icon.FromHandle(Properties.Resources.icon.GetHicon());
 
-            lblLesson.Text += ((FormLessonSection)button.Section).LessonName;
+            lblLesson.Text += button.Section.LessonName;
             lblBooklet.Text += button.Booklet;
             // Maximum is set before Value, since NumericUpDown throws when Value is set above
             // Maximum.
-            numQuestionCount.Maximum = ((FormLessonSection)button.Section).MaxQuestionCount;
+            numQuestionCount.Maximum = button.Section.MaxQuestionCount;
 
             //if singlelesson check false then;
             //state in answerkeyform of  true option, questioncount is set maxquestioncount for first examination
             if (!opticalFormType.SingleLesson)
             {
-                numQuestionCount.Value = ((FormLessonSection)button.Section).MaxQuestionCount;
+                numQuestionCount.Value = button.Section.MaxQuestionCount;
             }
             // Existing answers take precedence over the maximum set above, so a saved key reopens
             // with its own question count.
@@ -221,8 +221,8 @@ namespace PelroNia.WinClient.Forms.Exam
             var subjects = new List<SubjectModel> { new SubjectModel { Name = "Seçiniz", Id = 0 } };
 
             subjects.AddRange(Singleton<UnitService>.Instance.GetList()
-                                .Where(u => u.LessonId == ((FormLessonSection)Button.Section).LessonId ||
-                                            u.Lesson == ((FormLessonSection)Button.Section).LessonName)
+                                .Where(u => u.LessonId == Button.Section.LessonId ||
+                                            u.Lesson == Button.Section.LessonName)
                                 .SelectMany(u => u.Subjects)
                                 .DistinctBy(s => s.FullName)
                                 .OrderBy(s => s.FullName)
@@ -316,11 +316,11 @@ namespace PelroNia.WinClient.Forms.Exam
         private void btnSave_Click(object sender, EventArgs e)
         {
             var answerKeySection = new AnswerKeyOpticalFormSection(
-                ((FormLessonSection)Button.Section).LessonId,
-                ((FormLessonSection)Button.Section).LessonName,
-                ((FormLessonSection)Button.Section).MaxQuestionCount,
-                ((FormLessonSection)Button.Section).FormPart,
-                ((FormLessonSection)Button.Section).ListOrder
+                Button.Section.LessonId,
+                Button.Section.LessonName,
+                Button.Section.MaxQuestionCount,
+                Button.Section.FormPart,
+                Button.Section.ListOrder
             );
 
             foreach (DataGridViewRow row in dgvAnswerKey.Rows)
