@@ -116,10 +116,9 @@ namespace PelroNia.WinClient.Forms.Coefficients
             {
                 _command = new BulkEditScoreFormulaCommand();
 
-                foreach (var x in dgvCoefficient.Rows)
+                foreach (DataGridViewRow row in dgvCoefficient.Rows)
                 {
-                    var row = x as DataGridViewRow;
-                    var formula = ((DataGridViewRow) x).DataBoundItem as ScoreFormulaModel;
+                    var formula = row.DataBoundItem as ScoreFormulaModel;
                     var dictionary = new Dictionary<int, float>();
 
                     // Skips column 0 (ScoreName) and the last column (BasePoint). DrawGrid keeps
