@@ -164,10 +164,10 @@ namespace PelroNia.WinClient.Forms.Exam
             {
                 // Row index maps to _formulaList position because the table was built from this
                 // list in the same order, and the columns are not sortable.
-                var coef = _formulaList.ElementAt(row.Index);
+                var formula = _formulaList.ElementAt(row.Index);
 
                 var cell = row.Cells[i];
-                cell.Value = coef.Coefficients.FirstOrDefault(c => c.Lesson == cell.OwningColumn.DataPropertyName)
+                cell.Value = formula.Coefficients.FirstOrDefault(c => c.Lesson == cell.OwningColumn.DataPropertyName)
                     ?.Coefficient;
 
                 if (cell.Value == null)
