@@ -34,7 +34,7 @@ namespace PelroNia.WinClient.Services.OpticalForm
 
         public Result Delete(string id)
         {
-            return ClientPool.GetReportApi().Delete($"api/v1/forms/{id}");
+            return ClientPool.GetReportApi().Delete($"{Path}/{id}");
         }
 
         public List<StudentOpticalForm> GetStudentOpticalFormsByStudentId(int studentId)
