@@ -477,8 +477,8 @@ namespace PelroNia.WinClient.Forms.Exam
                         // A checkbox is checked only when its header equals the character at the
                         // row's position. A space, or a row past the text's end, leaves the row
                         // blank.
-                        cell.Value = row < inputText.Length 
-                            ? cell.OwningColumn.HeaderText == inputText[row].ToString() ? true : false : false;
+                        cell.Value = row < inputText.Length
+                            && cell.OwningColumn.HeaderText == inputText[row].ToString();
                     }
                 }
             }
