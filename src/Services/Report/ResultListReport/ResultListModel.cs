@@ -125,7 +125,7 @@ namespace PelroNia.WinClient.Services.Report.ResultListReport
 
         private StudentOrder GetStudentOrder(StudentOpticalForm form, Order order)
         {
-            if (order.Name == global::PelroNia.WinClient.Forms.Report.Order.Score.Name)
+            if (order.Name == Forms.Report.Order.Score.Name)
             {
                 // Score order takes the first non-NET entry and falls back to NET; First throws if
                 // a form has no NET entry.
