@@ -25,7 +25,6 @@ namespace PelroNia.WinClient.Services.Report.StudentQuestionAnalysisReport
             WrongCount = lessonSection.WrongCount;
             EmptyCount = lessonSection.EmptyCount;
             SuccessPercent = lessonSection.SuccessPercent;
-            CorrectCount = lessonSection.CorrectCount;
             Net = lessonSection.Net;
             // The answer list is the section's own list object, not a copy.
             Answers = lessonSection.Answers;
