@@ -59,7 +59,7 @@ namespace PelroNia.WinClient.Forms.OpticalForms
             if (_formDefs.Any(f => f.Name == "SRC"))
             {
                 lblCourseName.Visible = true;
-                txtCourse.Visible = true; ;
+                txtCourse.Visible = true;
                 lblTitle1.Visible = true;
                 lblTitle2.Visible = true;
                 txtTitle1.Visible = true;
