@@ -76,7 +76,7 @@ namespace PelroNia.WinClient.Services.Report
             Name = name;
             Description = description;
             PageRanges = pageRanges;
-            LandScape = landscape;
+            Landscape = landscape;
         }
 
         public string Name { get; private set; }
@@ -84,7 +84,7 @@ namespace PelroNia.WinClient.Services.Report
 
         public string PageRanges { get; }
 
-        public bool LandScape { get; private set; }
+        public bool Landscape { get; private set; }
 
         /// <summary>
         /// Compares by Name only, and a null operand throws. Because of this, "x == null" cannot

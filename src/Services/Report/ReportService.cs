@@ -24,7 +24,7 @@ namespace PelroNia.WinClient.Services.Report
             {
                 template = new { name = definition.Name, recipe = RecipeName(output.Recipe) },
                 data = model,
-                options = new { landscape = definition.LandScape, pageRanges = definition.PageRanges }
+                options = new { landscape = definition.Landscape, pageRanges = definition.PageRanges }
             };
 
             using (var client = new HttpClient())
