@@ -396,13 +396,13 @@ namespace PelroNia.WinClient.Forms.Report
         private void btnSharedReport_Click(object sender, EventArgs e)
         {
             var sharedOpticalExamId = Convert.ToInt32(cbSharedExam.SelectedValue);
-            var sharedExamName = cbSharedExam.SelectedItem as ExamModel;
+            var sharedExam = cbSharedExam.SelectedItem as ExamModel;
 
             var request = new ReportRequest()
             {
-                ExamType = sharedExamName.ExamTypeName,
+                ExamType = sharedExam.ExamTypeName,
                 ExamId = sharedOpticalExamId,
-                ExamName = sharedExamName.DetailedExamTypeName,
+                ExamName = sharedExam.DetailedExamTypeName,
                 ExportType = cbSharedExamReportOutput.Selected.Name,
                 ReportType = (cbSharedExamReportType.SelectedItem as ReportDefinition).Description,
                 RequestDateTimeUtc = DateTime.UtcNow
