@@ -33,12 +33,12 @@ namespace PelroNia.WinClient.Services.Report
                 {
                     // The match uses the original lesson name, so it must run before the name is
                     // shortened below.
-                    var secondSection =
+                    var formSection =
                         studentOpticalForm.Sections.First(i => i.LessonName == section.lessonName.Value);
 
                     // The key comes from the unshortened name through a deterministic hash, so the
                     // same lesson gets the same key in every run.
-                    section.lessonKey = secondSection.LessonName.GetDeterministicHashCode();
+                    section.lessonKey = formSection.LessonName.GetDeterministicHashCode();
 
                     if (LessonNameDict.ContainsKey(section.lessonName.Value))
                     {
