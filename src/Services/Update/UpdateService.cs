@@ -29,8 +29,7 @@ namespace PelroNia.WinClient.Services.Update
             using (var stream = webClient.OpenRead(versionIniFilePath))
             using (var reader = new StreamReader(stream))
             {
-                var version = reader.ReadToEnd();
-                return version;
+                return reader.ReadToEnd();
             }
         }
 
