@@ -84,9 +84,9 @@ namespace PelroNia.WinClient.Controls
         public static CheckBoxState SetModulo(this CheckBoxState state, bool value, int trueModulo,
             int falseModulo)
         {
-            int dury = GetDurty(state);
-            int quotient = dury / 4;
-            int mod = dury % 4;
+            int zeroBased = ToZeroBased(state);
+            int quotient = zeroBased / 4;
+            int mod = zeroBased % 4;
 
             // Already in the requested state, or clearing a flag that is not set, returns the
             // state unchanged.
@@ -103,9 +103,9 @@ namespace PelroNia.WinClient.Controls
         public static CheckBoxState SetQuotient(this CheckBoxState state, bool value, int trueQuotient,
             int falseQuotient)
         {
-            int dury = GetDurty(state);
-            int quotient = dury / 4;
-            int mod = dury % 4;
+            int zeroBased = ToZeroBased(state);
+            int quotient = zeroBased / 4;
+            int mod = zeroBased % 4;
 
             // Clearing a check flag moves to falseQuotient: unchecked goes to checked, checked and
             // mixed go to unchecked.
@@ -118,14 +118,14 @@ namespace PelroNia.WinClient.Controls
             return Restore(value ? trueQuotient : falseQuotient, mod);
         }
 
-        private static int GetDurty(CheckBoxState value)
+        private static int ToZeroBased(CheckBoxState value)
         {
             return ((int)value) - 1;
         }
 
         private static CheckBoxState Restore(int quotient, int mod)
         {
-            // Inverse of GetDurty: quotient 1, modulo 1 gives 4 + 1 + 1 = 6, CheckedHot.
+            // Inverse of ToZeroBased: quotient 1, modulo 1 gives 4 + 1 + 1 = 6, CheckedHot.
             return (CheckBoxState)(4 * (quotient) + mod + 1);
         }
     }
