@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
-using System.Reflection;
 using System.Security.Claims;
 using System.Windows.Forms;
 using PelroNia.Optic.Answer;
@@ -130,8 +129,7 @@ namespace PelroNia.WinClient.Tests
                 form.Show();
                 var grid = (DataGridView)form.Controls.Find("dgvCoefficient", true).Single();
                 var save = (Button)form.Controls.Find("btnSave", true).Single();
-                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                StandInServer.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 grid[1, 1].Value = 5f;
 
                 // The first save fails in the service call, the second saves.

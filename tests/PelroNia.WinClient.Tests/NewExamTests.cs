@@ -59,7 +59,7 @@ namespace PelroNia.WinClient.Tests
                     var presses = new[] { new KeyEventArgs(Keys.Back), new KeyEventArgs(Keys.Delete) };
                     foreach (var press in presses)
                     {
-                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(answerForm.Controls.Find("txtAnswers", true).Single(), new object[] { press });
+                        StandInServer.Call(answerForm.Controls.Find("txtAnswers", true).Single(), "OnKeyDown", press);
                     }
 
                     Assert.All(presses, press => Assert.False(press.SuppressKeyPress));

@@ -193,7 +193,7 @@ namespace PelroNia.WinClient.Tests
                 host.Show();
                 T Member<T>(string name) => (T)typeof(ucReport).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
                 float ClassroomNet() => Member<ExamStatistics>("_examStatistics").TotalAverages.ClassroomNets[1];
-                void Filter() => typeof(ucReport).GetMethod("GetFilteredForms", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+                void Filter() => StandInServer.Call(report, "GetFilteredForms");
                 Member<ComboBox>("cbExam").SelectedValue = ayt.Id;
                 Member<ComboBox>("cbTytExam").SelectedValue = tyt.Id;
                 Filter();

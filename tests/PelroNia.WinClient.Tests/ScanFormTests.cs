@@ -257,8 +257,7 @@ namespace PelroNia.WinClient.Tests
 
         private static void ClickCell(DataGridView grid, string column, int row)
         {
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
+            StandInServer.Call(grid, "OnCellClick", new DataGridViewCellEventArgs(grid.Columns[column].Index, row));
         }
 
         /// <summary>

@@ -115,7 +115,8 @@ namespace PelroNia.WinClient.Tests
         }
 
         /// <summary>
-        /// Calls a form's own handler, as the event it handles does.
+        /// Calls a form's own handler as the event it handles does, or a control's On... method as a
+        /// user's action raises it.
         /// </summary>
         public static void Call(object owner, string name, params object[] args)
         {

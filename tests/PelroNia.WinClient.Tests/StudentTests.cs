@@ -101,7 +101,7 @@ namespace PelroNia.WinClient.Tests
                 Assert.Equal("Veliler", table.Rows.Cast<DataRow>().Single()["group"]);
                 table.Rows[0]["select"] = false;
                 table.Rows.Add(true, "Gezi");
-                typeof(frmAssignSmsGroup).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                StandInServer.Call(form, "button1_Click", null, EventArgs.Empty);
             }
 
             Assert.Equal(new[] { "Veliler,Gezi", ",Gezi" }, Contacts.GetList().OrderBy(c => c.ContactType).Select(c => c.Labels));
